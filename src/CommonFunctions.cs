@@ -5,6 +5,7 @@ namespace LaserScanning
   using System.Windows.Forms;
   using System.Text.RegularExpressions;
   using System.Configuration.Install;
+  using Point = System.Windows.Point;
 
   internal class CommonFunctions
   {

@@ -14,7 +14,7 @@ namespace LaserScanning
     private int m_IntensityMin;
     private int m_IntensityMax;
     /// <summary>
-    /// The 14 class flags are indexed by the PointClassificationNew value. The 3 return flags are
+    /// The 14 class flags are indexed by the LaserPoint.PointClass value. The 3 return flags are
     /// indexed by return number.
     /// </summary>
     private bool[] m_PointClasses = new bool[14];
@@ -104,7 +104,7 @@ namespace LaserScanning
       // By default only return index 1 and the Ground class are selected.
       m_ReturnNumbers[1] = true;
       
-      m_PointClasses[(int)PointClassificationNew.Ground] = true;
+      m_PointClasses[(int)LaserPoint.PointClass.Ground] = true;
 
       // X and Y limits are widened outward to whole units so that every point stays inside the
       // box.

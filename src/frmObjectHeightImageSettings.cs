@@ -920,14 +920,14 @@ namespace LaserScanning
            
             // Own setting clears the coefficients and opens them for editing. Every preset fills
             // them and locks them.
-            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.own)
+            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
             {
                 txbA.Text = "";
                 txbB.Text = "";
                 txbC.Text = "";
                 SetTextBoxToEnable(true);
             }
-            else if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.linear)
+            else if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.NORMAL_LINEAR)
             {
                 txbA.Text = "0";
                 // Falls from 255 at height 0 to 0 at the height range. For a range of 10, B =
@@ -939,7 +939,7 @@ namespace LaserScanning
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
-            else if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.quadricNeg)
+            else if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.QUADRATIC_NEG)
             {
                 // y = 255 - 255*x²/r². For r = 10, A = -2.55, giving y(0) = 255 and y(10) = 0,
                 // with the curve falling faster near the top.
@@ -950,7 +950,7 @@ namespace LaserScanning
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
-            else if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.quadricPos)
+            else if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.QUADRATIC_POS)
             {
                 // Together with B this gives 255*(1 - x/r)². For r = 10, A = 2.55 and B = -51, so
                 // y(5) = 63.75 and y(10) = 0.
