@@ -972,18 +972,10 @@ namespace LaserScanning
             // bytes.
             int numberOfBytesNeeded = numberOfObjectIndexBlocksNeeded * 10244;
 
-            int ocadObjectIndexBlockOffset;
-            int ocadObjectOffset;
-            if (FileHeader.ObjectIndexBlk == 0)
-            {
-                ocadObjectIndexBlockOffset = (int)this.OrgFileLength;
-                ocadObjectOffset = (int)this.OrgFileLength + numberOfBytesNeeded;
-            }
-            else
-            {
-                ocadObjectIndexBlockOffset = FileHeader.ObjectIndexBlk;
-                ocadObjectOffset = FileHeader.ObjectIndexBlk + numberOfBytesNeeded;
-            }
+            // WriteOCADObjectIndexBlock writes the new blocks at the original end of file, also
+            // when the file already has an index chain, and the objects follow them.
+            int ocadObjectIndexBlockOffset = (int)this.OrgFileLength;
+            int ocadObjectOffset = (int)this.OrgFileLength + numberOfBytesNeeded;
             int objectOffset = ocadObjectOffset;
 
             int counter = 0;
@@ -1142,7 +1134,11 @@ namespace LaserScanning
                     currentNextObjectIndexBlock = ReadInt32_LE(stream);
                 }
                 if (!(currentNextObjectIndexBlock > OrgFileLength))
+                {
+                    // Back to the next pointer just read, so the last block links to the new ones.
+                    stream.Seek(-4, SeekOrigin.Current);
                     WriteInt32_LE(stream, (int)OrgFileLength);
+                }
                 else
                     CommonFunctions.ShowMessageBox_Error("Corrupt OCAD file (or insufficient programming ;-)).", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
             }

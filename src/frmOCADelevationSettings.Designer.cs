@@ -154,7 +154,7 @@ namespace LaserScanning
             this.grbHelpCurves.Size = new System.Drawing.Size(276, 258);
             this.grbHelpCurves.TabIndex = 8;
             this.grbHelpCurves.TabStop = false;
-            this.grbHelpCurves.Text = "Symboler mellanliggande kurvor";
+            this.grbHelpCurves.Text = "Mellanliggande kurvor (höjd över stödkurva)";
             // 
             // cmbHelpCurveCode1
             // 
