@@ -129,7 +129,8 @@ namespace LaserScanning.Tests
         public void CurvesGoIntoAnExistingVersion9File()
         {
             frmMain form = FormWithCurves(300, 2);
-            string file = Version9File("\tm10000\tx600000\ty6600000");
+            // The x offset lies 10 m east of the curves, so their internal x is negative.
+            string file = Version9File("\tm10000\tx600010\ty6600000");
             long length = new FileInfo(file).Length;
             using (new DialogAnswerer().On(Choose(102000, 103000, 101000)))
             {
@@ -139,7 +140,7 @@ namespace LaserScanning.Tests
 
             Collection<OCADObject> objects = Read(form, file).Objects;
             Assert.Equal(301, objects.Count);
-            Assert.Equal(new[] { X0 + 10, Y0 + 20 }, new[] { objects[0].Poly[0].Xcoord, objects[0].Poly[0].Ycoord });
+            Assert.Equal(new[] { X0 + 20, Y0 + 20 }, new[] { objects[0].Poly[0].Xcoord, objects[0].Poly[0].Ycoord });
             for (int i = 0; i < 300; i++)
             {
                 OCADObject o = objects[i + 1];
@@ -149,7 +150,7 @@ namespace LaserScanning.Tests
             }
             // The new blocks follow the old end of the file: box grown by extent 10, Pos, Len 40 + 2 * 8.
             int[] entry = Ints(file, length + 4, 6);
-            Assert.Equal(new[] { -10, -10, 25, 10 }, entry.Take(4).Select(v => v >> 8));
+            Assert.Equal(new[] { -110, -10, -75, 10 }, entry.Take(4).Select(v => v >> 8));
             Assert.Equal(new[] { (int)length + 2 * 10244, 56 }, entry.Skip(4));
         }
 
