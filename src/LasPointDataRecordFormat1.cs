@@ -223,12 +223,13 @@ namespace LaserScanning
 		}
 
 		/// <summary>
-		/// The cast truncates toward zero. For example, 502346.785 with offset 502346 and scale
-		/// 0.01 gives 78.5, which becomes 78. Results beyond the int range do not fit.
+		/// Rounds to the nearest step, since (coord - offset) / scale often lands just below a
+		/// whole number: 1000.05 with offset -9000 and scale 0.01 gives 1000004.9999..., which
+		/// must become 1000005. Results beyond the int range do not fit.
 		/// </summary>
 		public int GetRecordCoordinate(double coord, double scale, double offset)
 		{
-			return (int)((coord - offset) / scale);
+			return (int)Math.Round((coord - offset) / scale);
 		}
 
 		private int m_X;
