@@ -96,7 +96,6 @@ namespace LaserScanning
             // 
             // chkNeverClassified
             // 
-            this.chkNeverClassified.AutoSize = true;
             this.chkNeverClassified.Location = new System.Drawing.Point(10, 19);
             this.chkNeverClassified.Name = "chkNeverClassified";
             this.chkNeverClassified.Size = new System.Drawing.Size(170, 17);
@@ -106,7 +105,6 @@ namespace LaserScanning
             // 
             // chkUnclassified
             // 
-            this.chkUnclassified.AutoSize = true;
             this.chkUnclassified.Location = new System.Drawing.Point(10, 41);
             this.chkUnclassified.Name = "chkUnclassified";
             this.chkUnclassified.Size = new System.Drawing.Size(170, 17);
@@ -116,7 +114,6 @@ namespace LaserScanning
             // 
             // chkGround
             // 
-            this.chkGround.AutoSize = true;
             this.chkGround.Location = new System.Drawing.Point(10, 63);
             this.chkGround.Name = "chkGround";
             this.chkGround.Size = new System.Drawing.Size(170, 17);
@@ -126,7 +123,6 @@ namespace LaserScanning
             // 
             // chkLowVegetation
             // 
-            this.chkLowVegetation.AutoSize = true;
             this.chkLowVegetation.Location = new System.Drawing.Point(10, 85);
             this.chkLowVegetation.Name = "chkLowVegetation";
             this.chkLowVegetation.Size = new System.Drawing.Size(170, 17);
@@ -136,7 +132,6 @@ namespace LaserScanning
             // 
             // chkMediumVegetation
             // 
-            this.chkMediumVegetation.AutoSize = true;
             this.chkMediumVegetation.Location = new System.Drawing.Point(10, 107);
             this.chkMediumVegetation.Name = "chkMediumVegetation";
             this.chkMediumVegetation.Size = new System.Drawing.Size(170, 17);
@@ -146,7 +141,6 @@ namespace LaserScanning
             // 
             // chkHighVegetation
             // 
-            this.chkHighVegetation.AutoSize = true;
             this.chkHighVegetation.Location = new System.Drawing.Point(10, 129);
             this.chkHighVegetation.Name = "chkHighVegetation";
             this.chkHighVegetation.Size = new System.Drawing.Size(170, 17);
@@ -156,7 +150,6 @@ namespace LaserScanning
             // 
             // chkBuilding
             // 
-            this.chkBuilding.AutoSize = true;
             this.chkBuilding.Location = new System.Drawing.Point(10, 151);
             this.chkBuilding.Name = "chkBuilding";
             this.chkBuilding.Size = new System.Drawing.Size(170, 17);
@@ -166,7 +159,6 @@ namespace LaserScanning
             // 
             // chkLowPoint
             // 
-            this.chkLowPoint.AutoSize = true;
             this.chkLowPoint.Location = new System.Drawing.Point(10, 173);
             this.chkLowPoint.Name = "chkLowPoint";
             this.chkLowPoint.Size = new System.Drawing.Size(170, 17);
@@ -176,7 +168,6 @@ namespace LaserScanning
             // 
             // chkModelKeyPoint
             // 
-            this.chkModelKeyPoint.AutoSize = true;
             this.chkModelKeyPoint.Location = new System.Drawing.Point(10, 195);
             this.chkModelKeyPoint.Name = "chkModelKeyPoint";
             this.chkModelKeyPoint.Size = new System.Drawing.Size(170, 17);
@@ -186,7 +177,6 @@ namespace LaserScanning
             // 
             // chkWater
             // 
-            this.chkWater.AutoSize = true;
             this.chkWater.Location = new System.Drawing.Point(10, 217);
             this.chkWater.Name = "chkWater";
             this.chkWater.Size = new System.Drawing.Size(170, 17);
@@ -196,7 +186,6 @@ namespace LaserScanning
             // 
             // chkReserved1
             // 
-            this.chkReserved1.AutoSize = true;
             this.chkReserved1.Location = new System.Drawing.Point(10, 239);
             this.chkReserved1.Name = "chkReserved1";
             this.chkReserved1.Size = new System.Drawing.Size(170, 17);
@@ -206,7 +195,6 @@ namespace LaserScanning
             // 
             // chkReserved2
             // 
-            this.chkReserved2.AutoSize = true;
             this.chkReserved2.Location = new System.Drawing.Point(10, 261);
             this.chkReserved2.Name = "chkReserved2";
             this.chkReserved2.Size = new System.Drawing.Size(170, 17);
@@ -216,7 +204,6 @@ namespace LaserScanning
             // 
             // chkOverlapPoints
             // 
-            this.chkOverlapPoints.AutoSize = true;
             this.chkOverlapPoints.Location = new System.Drawing.Point(10, 283);
             this.chkOverlapPoints.Name = "chkOverlapPoints";
             this.chkOverlapPoints.Size = new System.Drawing.Size(170, 17);
@@ -226,7 +213,6 @@ namespace LaserScanning
             // 
             // chkReserved3
             // 
-            this.chkReserved3.AutoSize = true;
             this.chkReserved3.Location = new System.Drawing.Point(10, 305);
             this.chkReserved3.Name = "chkReserved3";
             this.chkReserved3.Size = new System.Drawing.Size(170, 17);
@@ -248,7 +234,6 @@ namespace LaserScanning
             // 
             // chkFirstReturn
             // 
-            this.chkFirstReturn.AutoSize = true;
             this.chkFirstReturn.Location = new System.Drawing.Point(10, 19);
             this.chkFirstReturn.Name = "chkFirstReturn";
             this.chkFirstReturn.Size = new System.Drawing.Size(170, 17);
@@ -258,7 +243,6 @@ namespace LaserScanning
             // 
             // chkLastReturn
             // 
-            this.chkLastReturn.AutoSize = true;
             this.chkLastReturn.Location = new System.Drawing.Point(10, 41);
             this.chkLastReturn.Name = "chkLastReturn";
             this.chkLastReturn.Size = new System.Drawing.Size(170, 17);
@@ -268,7 +252,6 @@ namespace LaserScanning
             // 
             // chkAllReturns
             // 
-            this.chkAllReturns.AutoSize = true;
             this.chkAllReturns.Location = new System.Drawing.Point(10, 63);
             this.chkAllReturns.Name = "chkAllReturns";
             this.chkAllReturns.Size = new System.Drawing.Size(170, 17);
@@ -298,7 +281,6 @@ namespace LaserScanning
             // 
             // lblMin
             // 
-            this.lblMin.AutoSize = true;
             this.lblMin.Location = new System.Drawing.Point(70, 16);
             this.lblMin.Name = "lblMin";
             this.lblMin.Size = new System.Drawing.Size(60, 13);
@@ -307,7 +289,6 @@ namespace LaserScanning
             // 
             // lblMax
             // 
-            this.lblMax.AutoSize = true;
             this.lblMax.Location = new System.Drawing.Point(140, 16);
             this.lblMax.Name = "lblMax";
             this.lblMax.Size = new System.Drawing.Size(60, 13);
@@ -316,7 +297,6 @@ namespace LaserScanning
             // 
             // lblX
             // 
-            this.lblX.AutoSize = true;
             this.lblX.Location = new System.Drawing.Point(6, 35);
             this.lblX.Name = "lblX";
             this.lblX.Size = new System.Drawing.Size(60, 13);
@@ -339,7 +319,6 @@ namespace LaserScanning
             // 
             // lblY
             // 
-            this.lblY.AutoSize = true;
             this.lblY.Location = new System.Drawing.Point(6, 61);
             this.lblY.Name = "lblY";
             this.lblY.Size = new System.Drawing.Size(60, 13);
@@ -362,7 +341,6 @@ namespace LaserScanning
             // 
             // lblZ
             // 
-            this.lblZ.AutoSize = true;
             this.lblZ.Location = new System.Drawing.Point(6, 87);
             this.lblZ.Name = "lblZ";
             this.lblZ.Size = new System.Drawing.Size(60, 13);
@@ -397,7 +375,6 @@ namespace LaserScanning
             // 
             // lblIntensity
             // 
-            this.lblIntensity.AutoSize = true;
             this.lblIntensity.Location = new System.Drawing.Point(6, 22);
             this.lblIntensity.Name = "lblIntensity";
             this.lblIntensity.Size = new System.Drawing.Size(60, 13);
