@@ -26,6 +26,21 @@ namespace LaserScanning.Tests
             return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} 1 1 {4}", 1000 + x, 2000 + y, z, intensity, pointClass);
         }
 
+        // A valley along y: ground z = 100 + |x - 10| (45 degree sides), intensity 10 + 5x.
+        private static frmMain OpenValley(string dir, LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenData(dir, (c, r) => Point(c, r, 100 + Math.Abs(c - 10), 10 + 5 * c, 2));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { Type = type };
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            return form;
+        }
+
+        private static int Grey(Bitmap bitmap, int x, int y)
+        {
+            return bitmap.GetPixel(x, y).R;
+        }
+
         private static Bitmap Create(frmMain form, Image.ImageType type)
         {
             form.CreateImage(type);
@@ -88,6 +103,79 @@ namespace LaserScanning.Tests
                 Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), saved.GetPixel(39, 39).ToArgb());
                 Assert.Equal(Color.FromArgb(255, 184, 135).ToArgb(), at(1003, 2011).ToArgb());
             }
+            form.Close();
+        }
+    
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void IntensityImageGreyFollowsTheIntensityCurve(LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenValley(TestSupport.TempDir(), type);
+            form.m_ImageSettings.m_IntensityLinearCofficient = 2;
+            Bitmap bitmap = Create(form, Image.ImageType.IntenseImage);
+            // Pixel column c is centred at x = c + 0.5, where the intensity is 12.5 + 5c.
+            foreach (int c in new[] { 0, 7, 19 })
+                Assert.InRange(Grey(bitmap, c, 10), 2 * (12.5 + 5 * c) - 2, 2 * (12.5 + 5 * c) + 2);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void SlopeImageGreyFollowsTheSlopeCurve(LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenValley(TestSupport.TempDir(), type);
+            form.m_ImageSettings.m_SlopeQuadricCofficient = -255 / 8100.0;
+            form.m_ImageSettings.m_SlopeLinearCofficient = 0;
+            Bitmap bitmap = Create(form, Image.ImageType.SlopeImage);
+            // 45 degrees: 255 - 255 * 45 * 45 / 8100 = 191.25 on both sides of the valley.
+            Assert.InRange(Grey(bitmap, 3, 5), 189, 192);
+            Assert.InRange(Grey(bitmap, 16, 15), 189, 192);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void ReliefImageIsLitFromTheSetDirection(LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenValley(TestSupport.TempDir(), type);
+            using (new DialogAnswerer().On<frmReliefImageSettings>(dlg =>
+            {
+                TestSupport.Find<ComboBox>(dlg, "cmbPixelSize").Text = "2.0";
+                TestSupport.Find<NumericUpDown>(dlg, "nudReliefLightDirection").Value = 90;
+                TestSupport.Find<NumericUpDown>(dlg, "nudReliefLightAngle").Value = 30;
+                TestSupport.Find<Button>(dlg, "btnOK").PerformClick();
+            }))
+                form.m_ImageSettings.ShowReliefPropertiesForm();
+            Bitmap bitmap = Create(form, Image.ImageType.ReliefImage);
+            Assert.Equal(new Size(10, 10), bitmap.Size);
+            // The light shines towards the east (90 degrees) and 30 degrees down: the east side
+            // of the valley faces it (normal 15 degrees off: grey 233), the west side faces away
+            // (normal 105 degrees off: grey 106).
+            Assert.InRange(Grey(bitmap, 8, 5), 230, 236);
+            Assert.InRange(Grey(bitmap, 1, 5), 103, 109);
+            form.Close();
+        }
+
+        [Fact]
+        public void ObjectHeightImageColoursTheHeightIntervals()
+        {
+            // Flat ground at 100 with a 6 m building (class 6) on x, y = 5..8.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) =>
+                c >= 5 && c <= 8 && r >= 5 && r <= 8 ? Point(c, r, 106, 0, 6) : Point(c, r, 100, 0, 2));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { CreateBaseGroundGRID = true };
+            form.m_LaserGRIDTINSettings.GRID_Classification[6] = true;
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            ImageSettings settings = form.m_ImageSettings;
+            settings.m_ObjectHeightSettingType = frmObjectHeightImageSettings.ObjectHeightSettingType.Interval;
+            settings.m_ObjectHeightColorInterval = Enumerable.Range(0, 10).Select(h => h == 0 ? Color.Green : h >= 5 && h <= 7 ? Color.Red : Color.Yellow).ToArray();
+            Bitmap bitmap = Create(form, Image.ImageType.ObjectHeightImage);
+            // Pixel (6, 13) is centred at (6.5, 6.5) on the roof; (15, 5) on open ground.
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(6, 13).ToArgb());
+            Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(15, 5).ToArgb());
             form.Close();
         }
     }
