@@ -105,8 +105,6 @@ namespace LaserScanning
       // have set m_ESRI_GRID_FileHeader first. Write does this.
       stream.WriteLine("NCOLS".ToLower() + " " + this.m_ESRI_GRID_FileHeader.NumCols);
       stream.WriteLine("NROWS".ToLower() + " " + this.m_ESRI_GRID_FileHeader.NumRows);
-      // XLLCENTER and YLLCENTER are written from the center fields, while
-      // create_ESRI_GRID_FileHeader fills only the corner fields.
       stream.WriteLine("XLLCENTER".ToLower() + " " + this.m_ESRI_GRID_FileHeader.XLL_Center.ToString("0.000"));
       stream.WriteLine("YLLCENTER".ToLower() + " " + this.m_ESRI_GRID_FileHeader.YLL_Center.ToString("0.000"));
       stream.WriteLine("CELLSIZE".ToLower() + " " + this.m_ESRI_GRID_FileHeader.CellSize.ToString("0.0000"));
@@ -364,7 +362,7 @@ namespace LaserScanning
 
     private ESRI_GRID_FileHeader create_ESRI_GRID_FileHeader(LaserGRID laserGRID)
     {
-      return new ESRI_GRID_FileHeader() { NumCols = laserGRID.NumberOfColumns, NumRows = laserGRID.NumberOfRows, XLL_Corner = laserGRID.LaserGRIDSettings.MinX, YLL_Corner = laserGRID.LaserGRIDSettings.MinY, CellSize = laserGRID.LaserGRIDSettings.GRID_Size }; 
+      return new ESRI_GRID_FileHeader() { NumCols = laserGRID.NumberOfColumns, NumRows = laserGRID.NumberOfRows, XLL_Center = laserGRID.LaserGRIDSettings.MinX, YLL_Center = laserGRID.LaserGRIDSettings.MinY, CellSize = laserGRID.LaserGRIDSettings.GRID_Size, NodataValue = laserGRID.LaserGRIDSettings.HeightNoDataValue }; 
     }
 
     private double[,] create_ESRI_GRID_Values(LaserPoint[,] laserPointsGRID)
@@ -373,13 +371,12 @@ namespace LaserScanning
       int m2 = laserPointsGRID.GetLength(1);
 
       double[,] dataValues = new double[m1, m2];
-      // The loop order does not matter here, because every cell is copied to the same [col, row]
-      // position.
+      // File row 0 is the top (northern) row, so grid row m2-1 is stored as row 0.
       for (int row = m2-1 ; row >=0; row--)
       {
         for (int col = 0; col < m1; col++)
         {
-          dataValues[col, row] = laserPointsGRID[col, row].Z;
+          dataValues[col, m2 - 1 - row] = laserPointsGRID[col, row].Z;
         }
       }
 

@@ -241,7 +241,7 @@ namespace LaserScanning
             return newLaserPoints;
         }
 
-        private Collection<LaserPoint> sortOutLaserPoints(LaserData laserData, LaserGRIDTINSettings laserGRIDSettings)
+        internal Collection<LaserPoint> sortOutLaserPoints(LaserData laserData, LaserGRIDTINSettings laserGRIDSettings)
         {
             string text = GeneralClient.GetLedText(GeneralClient.Application, "LaserGRID", "SortoutMy", GeneralClient.UserLanguage);
             m_form.Invoke(m_form.m_DelegateAddString, new object[] { text });
