@@ -973,9 +973,9 @@ namespace LaserScanning
         }
         
         /// <summary>
-        /// A, B and C are the x, y and z parts of the cross product of the triangle's edges. C is
-        /// made positive so the normal always points upward and the slope does not depend on vertex
-        /// order.
+        /// A, B and C are the x, y and z parts of the cross product of the triangle's edges. The
+        /// vector is turned when C is negative, so the normal always points upward and the slope
+        /// does not depend on vertex order.
         /// </summary>
         private double[] calcNormalVector(LaserPoint point1, LaserPoint point2, LaserPoint point3)
         {
@@ -985,9 +985,10 @@ namespace LaserScanning
             double B= point1.Z * (point2.X - point3.X) + point2.Z * (point3.X - point1.X) + point3.Z * (point1.X - point2.X);
             double C= point1.X * (point2.Y - point3.Y) + point2.X * (point3.Y - point1.Y) + point3.X * (point1.Y - point2.Y);
 
-            result[0] = A;
-            result[1] = B;
-            result[2] = Math.Abs(C);
+            double sign = C < 0 ? -1 : 1;
+            result[0] = sign * A;
+            result[1] = sign * B;
+            result[2] = sign * C;
 
             return result;
         }
