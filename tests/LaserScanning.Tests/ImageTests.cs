@@ -1,0 +1,182 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LaserScanning.Tests
+{
+    public class ImageTests
+    {
+        // 20 x 20 m from (1000, 2000); a point every metre, z from the given function.
+        private static frmMain OpenData(string dir, Func<int, int, string> line)
+        {
+            string file = Path.Combine(dir, "data.txt");
+            File.WriteAllLines(file, Enumerable.Range(0, 21 * 21).Select(i => line(i % 21, i / 21)).ToArray());
+            frmMain form = TestSupport.OpenMainWindow();
+            form.OpenLaserData(file);
+            TestSupport.WaitWhileBusy(form);
+            return form;
+        }
+
+        private static string Point(double x, double y, double z, int intensity, int pointClass)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} 1 1 {4}", 1000 + x, 2000 + y, z, intensity, pointClass);
+        }
+
+        // A valley along y: ground z = 100 + |x - 10| (45 degree sides), intensity 10 + 5x.
+        private static frmMain OpenValley(string dir, LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenData(dir, (c, r) => Point(c, r, 100 + Math.Abs(c - 10), 10 + 5 * c, 2));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { Type = type };
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            return form;
+        }
+
+        private static int Grey(Bitmap bitmap, int x, int y)
+        {
+            return bitmap.GetPixel(x, y).R;
+        }
+
+        private static Bitmap Create(frmMain form, Image.ImageType type)
+        {
+            form.CreateImage(type);
+            TestSupport.WaitWhileBusy(form);
+            return form.m_Image.getBitmap;
+        }
+
+        [Theory]
+        [InlineData(1000, 2020, 1f, 0, 0)]          // upper-left corner
+        [InlineData(1020, 2000, 1f, 19, 19)]        // lower-right corner: last pixel
+        [InlineData(1000.99, 2019.01, 1f, 0, 0)]
+        [InlineData(1001, 2019, 1f, 1, 1)]
+        [InlineData(1019.5, 2000.5, 0.5f, 39, 39)]
+        [InlineData(1020, 2000, 1.5f, 12, 12)]      // 20 / 1.5 rounds down to 13 pixels
+        [InlineData(1020, 2000, 0.3f, 66, 66)]      // 20 / 0.3 rounds to 67 pixels
+        public void GeoRefPutsEveryPointOfTheExtentOnAPixel(double x, double y, float size, int expectedX, int expectedY)
+        {
+            GeoRef geoRef = new GeoRef(1000, 2000, 1020, 2020);
+            int px = -1, py = -1;
+            geoRef.GetMapPixel(ref px, ref py, x, y, size);
+            Assert.Equal(new[] { expectedX, expectedY }, new[] { px, py });
+            // The pixel centre maps back to the same pixel, half a pixel from its corner.
+            double wx = 0, wy = 0;
+            geoRef.GetWorldCoordinate(ref wx, ref wy, px, py, size);
+            Assert.Equal(1000 + (px + 0.5) * size, wx, 6);
+            Assert.Equal(2020 - (py + 0.5) * size, wy, 6);
+            geoRef.GetMapPixel(ref px, ref py, wx, wy, size);
+            Assert.Equal(new[] { expectedX, expectedY }, new[] { px, py });
+        }
+
+        [Fact]
+        public void PointImageColoursEachClassAndIsSavedWithItsWorldFile()
+        {
+            string dir = TestSupport.TempDir();
+            // Ground everywhere, a building at (12, 7), water at the lower-right corner.
+            frmMain form = OpenData(dir, (c, r) => Point(c, r, 100, 0, c == 12 && r == 7 ? 6 : c == 20 && r == 0 ? 9 : 2));
+            using (new DialogAnswerer().On<frmLaserPointImageSettings>(dlg =>
+            {
+                TestSupport.Find<ComboBox>(dlg, "cmbPixelSize").Text = "0.5";
+                TestSupport.Find<Button>(dlg, "btnOK").PerformClick();
+            }))
+                form.m_ImageSettings.ShowLaserPointPropertiesForm();
+            Bitmap bitmap = Create(form, Image.ImageType.PointClassImage);
+            Assert.Equal(new Size(40, 40), bitmap.Size);
+
+            foreach (string ext in new[] { ".jpg", ".tif", ".png" })
+                form.SaveImage(Path.Combine(dir, "points" + ext));
+            string[] world = File.ReadAllLines(Path.Combine(dir, "points.pgw"));
+            Assert.Equal(world, File.ReadAllLines(Path.Combine(dir, "points.jgw")));
+            Assert.Equal(world, File.ReadAllLines(Path.Combine(dir, "points.tfw")));
+            double[] w = world.Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(new[] { 0.5, 0, 0, -0.5, 1000.25, 2019.75 }, w);
+
+            // The pixel that the world file puts at each point shows the class colour.
+            using (Bitmap saved = new Bitmap(Path.Combine(dir, "points.png")))
+            {
+                Func<double, double, Color> at = (x, y) => saved.GetPixel(
+                    (int)Math.Floor((x - w[4]) / w[0] + 0.5), (int)Math.Floor((y - w[5]) / w[3] + 0.5));
+                Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), at(1012, 2007).ToArgb());
+                Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), saved.GetPixel(39, 39).ToArgb());
+                Assert.Equal(Color.FromArgb(255, 184, 135).ToArgb(), at(1003, 2011).ToArgb());
+            }
+            form.Close();
+        }
+    
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void IntensityImageGreyFollowsTheIntensityCurve(LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenValley(TestSupport.TempDir(), type);
+            form.m_ImageSettings.m_IntensityLinearCofficient = 2;
+            Bitmap bitmap = Create(form, Image.ImageType.IntenseImage);
+            // Pixel column c is centred at x = c + 0.5, where the intensity is 12.5 + 5c.
+            foreach (int c in new[] { 0, 7, 19 })
+                Assert.InRange(Grey(bitmap, c, 10), 2 * (12.5 + 5 * c) - 2, 2 * (12.5 + 5 * c) + 2);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void SlopeImageGreyFollowsTheSlopeCurve(LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenValley(TestSupport.TempDir(), type);
+            form.m_ImageSettings.m_SlopeQuadricCofficient = -255 / 8100.0;
+            form.m_ImageSettings.m_SlopeLinearCofficient = 0;
+            Bitmap bitmap = Create(form, Image.ImageType.SlopeImage);
+            // 45 degrees: 255 - 255 * 45 * 45 / 8100 = 191.25 on both sides of the valley.
+            Assert.InRange(Grey(bitmap, 3, 5), 189, 192);
+            Assert.InRange(Grey(bitmap, 16, 15), 189, 192);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void ReliefImageIsLitFromTheSetDirection(LaserGRIDTINSettings.GRID_TIN_Type type)
+        {
+            frmMain form = OpenValley(TestSupport.TempDir(), type);
+            using (new DialogAnswerer().On<frmReliefImageSettings>(dlg =>
+            {
+                TestSupport.Find<ComboBox>(dlg, "cmbPixelSize").Text = "2.0";
+                TestSupport.Find<NumericUpDown>(dlg, "nudReliefLightDirection").Value = 90;
+                TestSupport.Find<NumericUpDown>(dlg, "nudReliefLightAngle").Value = 30;
+                TestSupport.Find<Button>(dlg, "btnOK").PerformClick();
+            }))
+                form.m_ImageSettings.ShowReliefPropertiesForm();
+            Bitmap bitmap = Create(form, Image.ImageType.ReliefImage);
+            Assert.Equal(new Size(10, 10), bitmap.Size);
+            // The light shines towards the east (90 degrees) and 30 degrees down: the east side
+            // of the valley faces it (normal 15 degrees off: grey 233), the west side faces away
+            // (normal 105 degrees off: grey 106).
+            Assert.InRange(Grey(bitmap, 8, 5), 230, 236);
+            Assert.InRange(Grey(bitmap, 1, 5), 103, 109);
+            form.Close();
+        }
+
+        [Fact]
+        public void ObjectHeightImageColoursTheHeightIntervals()
+        {
+            // Flat ground at 100 with a 6 m building (class 6) on x, y = 5..8.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) =>
+                c >= 5 && c <= 8 && r >= 5 && r <= 8 ? Point(c, r, 106, 0, 6) : Point(c, r, 100, 0, 2));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { CreateBaseGroundGRID = true };
+            form.m_LaserGRIDTINSettings.GRID_Classification[6] = true;
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            ImageSettings settings = form.m_ImageSettings;
+            settings.m_ObjectHeightSettingType = frmObjectHeightImageSettings.ObjectHeightSettingType.Interval;
+            settings.m_ObjectHeightColorInterval = Enumerable.Range(0, 10).Select(h => h == 0 ? Color.Green : h >= 5 && h <= 7 ? Color.Red : Color.Yellow).ToArray();
+            Bitmap bitmap = Create(form, Image.ImageType.ObjectHeightImage);
+            // Pixel (6, 13) is centred at (6.5, 6.5) on the roof; (15, 5) on open ground.
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(6, 13).ToArgb());
+            Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(15, 5).ToArgb());
+            form.Close();
+        }
+    }
+}
