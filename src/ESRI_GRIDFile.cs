@@ -261,7 +261,8 @@ namespace LaserScanning
       { CommonFunctions.ShowMessageBox_Error("Error in filehead", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name); return false; }
 
       txt = stream.ReadLine();
-      if (txt.Contains("NODATA_VALUE") || txt.Contains("NODATA_VALUE".ToLower()))
+      // Any case, as ESRI's own "NODATA_value".
+      if (txt.ToUpperInvariant().Contains("NODATA_VALUE"))
         this.m_ESRI_GRID_FileHeader.NodataValue = double.Parse(txt.Substring(txt.IndexOf(" ") + 1).Replace(',', '.'), CultureInfo.InvariantCulture);
       else
       { CommonFunctions.ShowMessageBox_Error("Error in filehead", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name); return false; }

@@ -195,10 +195,10 @@ namespace LaserScanning {
 				ShapeFile shapeFile = new ShapeFile (m_EventStop, m_EventStopped, m_form);
                 ledText = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Read_Shape_Fields", GeneralClient.UserLanguage);
                 m_form.Invoke(m_form.m_DelegateAddString, new Object[] { ledText });
-                System.Collections.Generic.List<string> attributeColumnNames = shapeFile.GetAttributeColumnNames(filename);
+                System.Collections.Generic.List<string> attributeColumnNames = shapeFile.GetAttributeColumnNames(Path.ChangeExtension(filename, ".dbf"));
                 ledText = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Read_Shape_FieldMatch", GeneralClient.UserLanguage);
                 m_form.Invoke(m_form.m_DelegateAddString, new Object[] { ledText});
-				frmShapeFileColumnNames shapeFileColumnNames = new frmShapeFileColumnNames (shapeFile.GetAttributeColumnNames (filename));
+				frmShapeFileColumnNames shapeFileColumnNames = new frmShapeFileColumnNames (attributeColumnNames);
 				DialogResult dialogResult = DialogResult.None;
 				// If the column dialog is cancelled, nothing is read. The extent and count then
 				// keep their earlier values while the point list is empty.

@@ -34,9 +34,8 @@ namespace LaserScanning
 
             lblIntensityMax.Text = m_intensityMax.ToString();
             lblIntensityMin.Text = m_intensityMin.ToString();
-            // This is half the width of the range, not its midpoint: for 100 to 300 it shows 100,
-            // not 200.
-            lblIntensityMean.Text = ((m_intensityMax - m_intensityMin) / 2).ToString();
+            // The middle label shows the midpoint of the range: for 100 to 300 it shows 200.
+            lblIntensityMean.Text = ((m_intensityMax + m_intensityMin) / 2).ToString();
             LoadFormData();
         }
 
