@@ -143,9 +143,11 @@ namespace System.Data.OleDb
 
         internal static void Create(string folder, string table, string columns)
         {
-            string file = Path.Combine(folder, table + ".dbf");
             if (Directory.GetFiles(folder).Any(f => Path.GetFileName(f).Equals(table + ".dbf", StringComparison.OrdinalIgnoreCase)))
                 throw new OleDbException("Table '" + table + "' already exists.");
+            // The name is matched without case, so the file takes the case of the Shapefile's
+            // other files (NAME.shp, NAME.shx) when they are there.
+            string file = Path.Combine(folder, (Directory.GetFiles(folder).Select(Path.GetFileNameWithoutExtension).FirstOrDefault(n => n.Equals(table, StringComparison.OrdinalIgnoreCase)) ?? table) + ".dbf");
             List<Field> fields = new List<Field>();
             foreach (string column in columns.Split(','))
             {
