@@ -4,6 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
+
+// The tests share one Windows Forms display and the program's static language data.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LaserScanning.Tests
 {
