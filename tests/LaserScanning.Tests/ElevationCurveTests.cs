@@ -115,9 +115,11 @@ namespace LaserScanning.Tests
             }
         }
 
-        // The job through the main window: settings dialog, GRID from a cone, curves, Shapefile.
-        [Fact]
-        public void CurvesFromLaserDataAreSavedAsShapefile()
+        // The job through the main window: settings dialog, GRID or TIN from a cone, curves, Shapefile.
+        [Theory]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.GRID)]
+        [InlineData(LaserGRIDTINSettings.GRID_TIN_Type.TIN)]
+        public void CurvesFromLaserDataAreSavedAsShapefile(LaserGRIDTINSettings.GRID_TIN_Type type)
         {
             string dir = TestSupport.TempDir();
             string data = Path.Combine(dir, "cone.xyz");
@@ -139,6 +141,7 @@ namespace LaserScanning.Tests
                 form.OpenLaserData(data);
                 TestSupport.WaitWhileBusy(form);
                 form.m_ElevationCurveSettings.ShowSettingsForm();
+                form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { Type = type };
                 form.CreateGRIDTIN();
                 TestSupport.WaitWhileBusy(form);
                 form.CreateElevationCurves();
