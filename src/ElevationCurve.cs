@@ -142,11 +142,11 @@ namespace LaserScanning
             {
                 double z = height(k);
                 bool aAbove = a.Z >= z, bAbove = b.Z >= z, cAbove = c.Z >= z;
+                if (aAbove == bAbove && bAbove == cAbove)
+                    continue;
                 LaserPoint alone = c, other1 = a, other2 = b;
                 if (aAbove == cAbove) { alone = b; other1 = a; other2 = c; }
                 else if (bAbove == cAbove) { alone = a; other1 = b; other2 = c; }
-                if (aAbove == bAbove && bAbove == cAbove)
-                    continue;
                 dElevationPoint p1 = crossing(alone, other1, z);
                 dElevationPoint p2 = crossing(alone, other2, z);
                 if (p1.x == p2.x && p1.y == p2.y)
