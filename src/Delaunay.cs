@@ -74,7 +74,7 @@ namespace LaserScanning
                     m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText + (100 * (i + 1) / order.Length).ToString() + "%" });
                     Thread.Sleep(1);
                 }
-                if (m_EventStop.WaitOne(0, true))
+                if (i % 1000 == 0 && m_EventStop.WaitOne(0, true))
                 {
                     m_EventStopped.Set();
                     return;
