@@ -977,7 +977,7 @@ namespace LaserScanning
         /// vector is turned when C is negative, so the normal always points upward and the slope
         /// does not depend on vertex order.
         /// </summary>
-        private double[] calcNormalVector(LaserPoint point1, LaserPoint point2, LaserPoint point3)
+        internal static double[] calcNormalVector(LaserPoint point1, LaserPoint point2, LaserPoint point3)
         {
             double[] result = new double[3];
 

@@ -35,23 +35,11 @@ namespace LaserScanning
         }
 
         /// <summary>
-        /// Triangelns normal (x, y, z), ej normerad, vänd uppåt. Samma uttryck som LaserGRID:s
-        /// calcNormalVector.
+        /// Triangelns normal (x, y, z), ej normerad, vänd uppåt, som LaserGRID:s normaler.
         /// </summary>
         public double[] CalculateTriangleNormal(Collection<LaserPoint> points)
         {
-            LaserPoint p1 = points[IndexV1], p2 = points[IndexV2], p3 = points[IndexV3];
-            double[] result = new double[3];
-            result[0] = p1.Y * (p2.Z - p3.Z) + p2.Y * (p3.Z - p1.Z) + p3.Y * (p1.Z - p2.Z);
-            result[1] = p1.Z * (p2.X - p3.X) + p2.Z * (p3.X - p1.X) + p3.Z * (p1.X - p2.X);
-            result[2] = p1.X * (p2.Y - p3.Y) + p2.X * (p3.Y - p1.Y) + p3.X * (p1.Y - p2.Y);
-            if (result[2] < 0)
-            {
-                result[0] = -result[0];
-                result[1] = -result[1];
-                result[2] = -result[2];
-            }
-            return result;
+            return LaserGRID.calcNormalVector(points[IndexV1], points[IndexV2], points[IndexV3]);
         }
     }
 }
