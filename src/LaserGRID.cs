@@ -682,10 +682,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                // With MaxX not a whole multiple of GRID_Size, the nearest node can lie past the
-                // last index; see setNumberOfRowAndCol.
-                col = Convert.ToInt32((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size, CultureInfo.InvariantCulture);
-                row = Convert.ToInt32((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size, CultureInfo.InvariantCulture);
+                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
+                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
 
                 height = m_GRID_LaserPoints[col, row].BaseGroundZ;
                 

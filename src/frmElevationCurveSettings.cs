@@ -59,9 +59,10 @@ namespace LaserScanning
             m_IsClean = chkIsClean.Checked;
             m_IsGeneralize = chkIsGeneralize.Checked;
             m_IsCorrectCurves = chkIsCorrectCurves.Checked;
-            // A text that is not a number leaves the value as it was.
-            if (CommonFunctions.isNumeric(txbEquidistance.Text))
-                m_LaserDataEqudistance = float.Parse(txbEquidistance.Text.Replace(",", "."), CultureInfo.InvariantCulture);
+            // A text that is not a number above 0 leaves the value as it was.
+            float equidistance;
+            if (CommonFunctions.isNumeric(txbEquidistance.Text) && (equidistance = float.Parse(txbEquidistance.Text.Replace(",", "."), CultureInfo.InvariantCulture)) > 0)
+                m_LaserDataEqudistance = equidistance;
             if (CommonFunctions.isNumeric(txbOrdinata.Text))
                 m_Ordinata = float.Parse(txbOrdinata.Text.Replace(",", "."), CultureInfo.InvariantCulture);
             if (CommonFunctions.isNumeric(txbMinCurveLength.Text))

@@ -194,5 +194,25 @@ namespace LaserScanning.Tests
                 Assert.False(File.Exists(Path.Combine(dir, "allakurvor.shp")));
             }
         }
+
+        [Fact]
+        public void EquidistanceNotAboveZeroLeavesTheOldValueAndTheDialogOpensAgain()
+        {
+            int opened = 0;
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            using (frmMain form = TestSupport.OpenMainWindow())
+            {
+                answerer.On<frmElevationCurveSettings>(dlg =>
+                {
+                    opened++;
+                    TestSupport.Find<TextBox>(dlg, "txbEquidistance").Text = "0";
+                    TestSupport.Find<Button>(dlg, "btnOK").PerformClick();
+                });
+                form.m_ElevationCurveSettings.ShowSettingsForm();
+                form.m_ElevationCurveSettings.ShowSettingsForm();
+                Assert.Equal(2, opened);
+                Assert.Equal(0.5f, form.m_ElevationCurveSettings.LaserDataEquidistance);
+            }
+        }
     }
 }

@@ -162,9 +162,9 @@ namespace LaserScanning.Tests
         [Fact]
         public void ObjectHeightImageColoursTheHeightIntervals()
         {
-            // Flat ground at 100 with a 6 m building (class 6) on x, y = 5..8.
+            // Ground falling 1 m a metre eastwards, with a 6 m building (class 6) on x, y = 5..8.
             frmMain form = OpenData(TestSupport.TempDir(), (c, r) =>
-                c >= 5 && c <= 8 && r >= 5 && r <= 8 ? Point(c, r, 106, 0, 6) : Point(c, r, 100, 0, 2));
+                c >= 5 && c <= 8 && r >= 5 && r <= 8 ? Point(c, r, 126 - c, 0, 6) : Point(c, r, 120 - c, 0, 2));
             form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { CreateBaseGroundGRID = true };
             form.m_LaserGRIDTINSettings.GRID_Classification[6] = true;
             form.CreateGRIDTIN();

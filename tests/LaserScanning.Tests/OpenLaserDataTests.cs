@@ -89,6 +89,7 @@ namespace LaserScanning.Tests
             LaserData data = open(file);
             assertCountAndExtent(data);
             Assert.Equal(extended, data.IsIntensityValuePresent);
+            Assert.Equal("Okänt höjdsystem", data.HeightSystem);
             if (extended)
                 assertClassesAndReturns(data);
             else
