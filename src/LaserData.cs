@@ -252,7 +252,7 @@ namespace LaserScanning {
 				calcCoordMaxMin ();
 				NumberOfLaserPoints = m_LaserPoints.Count;
 				this.NumberOfReturns = calcNumberOfReturns(m_LaserPoints);
-				this.CoordinateSystem = this.HeightSystem = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Unknown_Coord_Sys", GeneralClient.UserLanguage);
+				this.CoordinateSystem = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Unknown_Coord_Sys", GeneralClient.UserLanguage);
 				this.HeightSystem = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Unknown_Height_Sys", GeneralClient.UserLanguage);
 				// Intensity, class and return data are all marked present only when the text
 				// reader found an intensity column. A text file with only XYZ leaves all four
