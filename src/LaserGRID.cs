@@ -669,8 +669,7 @@ namespace LaserScanning
         }
 
         /// <summary>
-        /// Finds the cell with Convert.ToInt32, which rounds to nearest with ties going to even, so
-        /// the result is the nearest node. The other queries use Floor instead.
+        /// Finds the cell with Floor, as the other queries do, and returns its base-ground height.
         /// </summary>
         public double GetBaseGroundHeightValue(double xValue, double yValue)
         {
