@@ -722,8 +722,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
-                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
+                col = Math.Min((int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size), m_NumberOfColumns - 2);
+                row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 int tempIntensity;
                 int count = 0;
@@ -734,8 +734,8 @@ namespace LaserScanning
                     intensity = intensity + tempIntensity;
                     count++;
                 }
-                // Reads col+1 and row+1 without a bounds check, so the query point must lie inside
-                // a cell and not on its last node.
+                // A point on MaxX or MaxY is taken into the last cell, so col+1 and row+1 stay
+                // inside the grid.
                 tempIntensity = m_GRID_LaserPoints[col, row + 1].Intensity;
                 if (tempIntensity != 9999)
                 {
@@ -780,8 +780,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
-                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
+                col = Math.Min((int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size), m_NumberOfColumns - 2);
+                row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 double one, two;
                 one = calcNormal(calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col, row + 1],
@@ -1023,8 +1023,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
-                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
+                col = Math.Min((int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size), m_NumberOfColumns - 2);
+                row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 double[] triangleOne, triangleTwo;
                 triangleOne = calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col, row + 1],

@@ -159,6 +159,29 @@ namespace LaserScanning.Tests
             form.Close();
         }
 
+        [Theory]
+        [InlineData(Image.ImageType.IntenseImage, 107)]
+        [InlineData(Image.ImageType.SlopeImage, 127)]
+        [InlineData(Image.ImageType.ReliefImage, 210)]
+        public void GRIDImageReachesTheEastEdgeOfTheGRID(Image.ImageType type, int grey)
+        {
+            // The GRID box x = 1006..1020 is 14 m wide: 4 m pixels give 4 columns, the last one
+            // centred on the east edge, in the valley's east side.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100 + Math.Abs(c - 10), 10 + 5 * c, 2));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { MinX = 1006 };
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            form.m_ImageSettings.m_IntensityPixelSize = form.m_ImageSettings.m_SlopePixelSize = form.m_ImageSettings.m_ReliefPixelSize = 4;
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Bitmap bitmap = Create(form, type);
+                lock (answerer.Messages) Assert.Empty(answerer.Messages);
+                Assert.Equal(new Size(4, 5), bitmap.Size);
+                Assert.Equal(grey, Grey(bitmap, 3, 2));
+            }
+            form.Close();
+        }
+
         [Fact]
         public void ObjectHeightImageColoursTheHeightIntervals()
         {
