@@ -164,10 +164,9 @@ namespace LaserScanning
                 GetMaxMinGRIDHeight();
                 GetMaxMinObjectHeight();
 
-                // Length covers whole metres from floor(min) to ceil(max); for example a min of 0
-                // and a max of 12.3 give 13 buckets. If max and min are both whole and equal the
-                // length is 0, and the histogram then fails on bucket 0.
-                m_ObjectHeightNormalFordelning = new Int32[Convert.ToInt32(Math.Ceiling(m_ObjectHeightMax) - Math.Floor(m_ObjectHeightMin))];
+                // Bucket i is the height rounded to i metres from 0, so there is one bucket for
+                // every whole metre from 0 to ceil(max); for example a max of 12.6 gives 14 buckets.
+                m_ObjectHeightNormalFordelning = new Int32[Convert.ToInt32(Math.Ceiling(m_ObjectHeightMax)) + 1];
 
                 calcObjectHeightNormalFordelning();
             }
@@ -796,10 +795,11 @@ namespace LaserScanning
         private void GetMaxMinObjectHeight()
         {
             double temp = 0;
-            // The starting max and min come from cell [0,0] even if it holds sentinels, so a -9999
-            // there can push the range far from the real values.
-            double xMax = m_GRID_LaserPoints[0, 0].Z - m_GRID_LaserPoints[0, 0].BaseGroundZ;
-            double xMin = m_GRID_LaserPoints[0, 0].Z - m_GRID_LaserPoints[0, 0].BaseGroundZ;
+            // The starting max and min come from the first cell with both heights; they stay 0
+            // when there is no such cell.
+            bool found = false;
+            double xMax = 0;
+            double xMin = 0;
             for (int i = 0; i < m_NumberOfColumns; i++)
             {
                 for (int j = 0; j < m_NumberOfRows; j++)
@@ -810,10 +810,11 @@ namespace LaserScanning
                     if (m_GRID_LaserPoints[i, j].BaseGroundZ != -9999 && m_GRID_LaserPoints[i, j].Z != -9999)
                     {
                         temp = (m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
-                        if (temp > xMax)
+                        if (temp > xMax || !found)
                             xMax = temp;
-                        if (temp < xMin)
+                        if (temp < xMin || !found)
                             xMin = temp;
+                        found = true;
                     }
                 }
             }
@@ -838,14 +839,14 @@ namespace LaserScanning
                     {
                         if (m_GRIDHeightMax < m_GRID_LaserPoints[i, j].Z)
                             m_GRIDHeightMax = m_GRID_LaserPoints[i, j].Z;
-                        if (m_GRIDHeightMin > m_GRID_LaserPoints[i, j].Z)
+                        if (m_GRIDHeightMin > m_GRID_LaserPoints[i, j].Z || m_GRIDHeightMin == -9999)
                             m_GRIDHeightMin = m_GRID_LaserPoints[i, j].Z;
                     }
                 }
             }
 
-            // Only happens when every cell, [0,0] included, is no data, because the starting value
-            // comes from cell [0,0].
+            // Only happens when every cell is no data, because a -9999 start from cell [0,0] is
+            // replaced by the first height found.
             if (m_GRIDHeightMin == -9999)
                 m_GRIDHeightMin = 0;
 
@@ -857,8 +858,10 @@ namespace LaserScanning
             {
                 for (int j = 0; j < m_NumberOfRows; j++)
                 {
-                    // Cells with sentinel heights are not skipped here. Any difference that rounds
-                    // outside the array is counted in bucket 0.
+                    // Cells without a height or a ground height are skipped, as in
+                    // GetMaxMinObjectHeight. A negative height is counted in bucket 0.
+                    if (m_GRID_LaserPoints[i, j].BaseGroundZ == -9999 || m_GRID_LaserPoints[i, j].Z == -9999)
+                        continue;
                     int entry = (int)Math.Round(m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
                     if (entry >= m_ObjectHeightNormalFordelning.GetLowerBound(0) && entry <= m_ObjectHeightNormalFordelning.GetUpperBound(0))
                     {

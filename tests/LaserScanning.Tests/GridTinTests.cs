@@ -34,6 +34,11 @@ namespace LaserScanning.Tests
                     if (x >= 3 && x <= 6 && y >= 3 && y <= 6)
                         lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} 50 1 1 5", x, y, F(x, y) + 10));
                 }
+            return Open(lines);
+        }
+
+        static frmMain Open(IEnumerable<string> lines)
+        {
             string file = Path.Combine(TestSupport.TempDir(), "p.txt");
             File.WriteAllLines(file, lines);
             frmMain form = TestSupport.OpenMainWindow();
@@ -41,6 +46,15 @@ namespace LaserScanning.Tests
             TestSupport.WaitWhileBusy(form);
             form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData);
             return form;
+        }
+
+        /// <summary>A point at every whole (x, y) in 0..20 that z gives a height for: "x y z 0 1 1 class".</summary>
+        static IEnumerable<string> Square(Func<int, int, double?> z, Func<int, int, int> pointClass)
+        {
+            for (int x = 0; x <= 20; x++)
+                for (int y = 0; y <= 20; y++)
+                    if (z(x, y).HasValue)
+                        yield return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} 0 1 1 {3}", x, y, z(x, y), pointClass(x, y));
         }
 
         static LaserGRID Grid(frmMain form, int maxCells, int directions, bool baseGround)
@@ -137,6 +151,51 @@ namespace LaserScanning.Tests
                 }
             // The hole in the ground is filled from up to 11 cells away in the base-ground grid.
             Near(F(11, 11), grid.GRID_LaserPoints[11, 11].BaseGroundZ);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(0.0, 441)]
+        [InlineData(5.6, 16)]
+        public void BaseGroundGRID_HistogramHasABucketForEveryObjectHeight(double roof, int roofNodes)
+        {
+            // Flat ground at 100 with a roof (class 6) on x, y = 3..6; 5.6 m rounds up to the
+            // bucket of ceil(max), and a roof of 0 m leaves every object height 0.
+            frmMain form = Open(Square((x, y) => x >= 3 && x <= 6 && y >= 3 && y <= 6 ? 100 + roof : 100, (x, y) => x >= 3 && x <= 6 && y >= 3 && y <= 6 ? 6 : 2));
+            form.m_LaserGRIDTINSettings.GRID_Classification[6] = true;
+            LaserGRID grid = Grid(form, 11, 5, true);
+            Assert.NotNull(grid);
+            Assert.Equal(roofNodes, grid.ObjectHeightNormalFordelning[(int)Math.Round(roof)]);
+            Assert.Equal(441, grid.ObjectHeightNormalFordelning.Sum());
+            form.Close();
+        }
+
+        [Fact]
+        public void BaseGroundGRID_NodesWithoutGroundAreLeftOutOfTheObjectHeights()
+        {
+            // Ground (class 2) at 100 on x >= 12 only, 3 m objects (class 6) west of it: the
+            // column x = 0 is farther than 11 cells from ground and gets no ground height.
+            frmMain form = Open(Square((x, y) => x >= 12 ? 100 : 103, (x, y) => x >= 12 ? 2 : 6));
+            form.m_LaserGRIDTINSettings.GRID_Classification[6] = true;
+            LaserGRID grid = Grid(form, 11, 5, true);
+            Assert.Equal(-9999, grid.GRID_LaserPoints[0, 0].BaseGroundZ);
+            Assert.Equal(3, grid.ObjectHeightMax, 6);
+            Assert.Equal(0, grid.ObjectHeightMin, 6);
+            var withGround = grid.GRID_LaserPoints.Cast<LaserPoint>().Where(n => n.BaseGroundZ != -9999).ToList();
+            Assert.Equal(withGround.Count(n => n.Z == 103), grid.ObjectHeightNormalFordelning[3]);
+            Assert.Equal(withGround.Count, grid.ObjectHeightNormalFordelning.Sum());
+            form.Close();
+        }
+
+        [Fact]
+        public void GRIDHeightRange_NodeWithoutDataIsLeftOut()
+        {
+            // No point at (0, 0) and no complementing: node [0, 0] has no height.
+            frmMain form = Open(Square((x, y) => x == 0 && y == 0 ? (double?)null : 100 + F(x, y), (x, y) => 2));
+            LaserGRID grid = Grid(form, 0, 5, false);
+            Assert.Equal(-9999, grid.GRID_LaserPoints[0, 0].Z);
+            Assert.Equal(100 + F(1, 0), grid.GRIDHeightMin, 9);
+            Assert.Equal(100 + F(20, 20), grid.GRIDHeightMax, 9);
             form.Close();
         }
 
