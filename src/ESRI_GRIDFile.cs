@@ -60,16 +60,18 @@ namespace LaserScanning
       this.m_ESRI_GRID_FileHeader = this.create_ESRI_GRID_FileHeader(laserGRID);
       this.m_ESRI_GRID_Values = this.create_ESRI_GRID_Values(laserGRID.GRID_LaserPoints);
 
-      this.Write_ESRI_GRID_File(fileName, this.m_ESRI_GRID_FileHeader, this.m_ESRI_GRID_Values);
+      // A failed write has shown its error, so it is not reported as ready.
+      if (!this.Write_ESRI_GRID_File(fileName, this.m_ESRI_GRID_FileHeader, this.m_ESRI_GRID_Values))
+        return;
 
       txt = text2;
       this.m_form.Invoke(this.m_form.m_DelegateAddString, new object[] { txt });
 
-      // The form is told the thread has finished even after a cancelled or failed write.
+      // The form is told the thread has finished even after a cancelled write.
       this.m_form.Invoke(this.m_form.m_DelegateThreadFinished);
     }
 
-    public void Write_ESRI_GRID_File(string fileName, ESRI_GRID_FileHeader fileHeader, double[,] dataValues)
+    public bool Write_ESRI_GRID_File(string fileName, ESRI_GRID_FileHeader fileHeader, double[,] dataValues)
     {
       try
       {
@@ -79,24 +81,19 @@ namespace LaserScanning
       catch (Exception)
       {
         CommonFunctions.ShowMessageBox_Error("Error - write ESRI GRID to file", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
+        return false;
       }
       finally
       { }
+      return true;
     }
 
     public void Write_ESRI_GRID_File(StreamWriter stream, ESRI_GRID_FileHeader fileHeader, double[,] dataValues)
     {
-      // IO errors in the header and in the data are each ignored, so a failed header still lets
-      // the data be written.
-      try
-      { Write_ESRI_GRID_FileHeader(stream, fileHeader); }
-      catch (IOException)
-      { }
-
-      try
-      { Write_ESRI_GRID_Data(stream, dataValues); }
-      catch (IOException)
-      { }
+      // An IO error in the header or in the data goes on to the caller, so the data is not
+      // written after a failed header.
+      Write_ESRI_GRID_FileHeader(stream, fileHeader);
+      Write_ESRI_GRID_Data(stream, dataValues);
     }
 
     public void Write_ESRI_GRID_FileHeader(StreamWriter stream, ESRI_GRID_FileHeader fileHeader)
@@ -105,10 +102,10 @@ namespace LaserScanning
       // have set m_ESRI_GRID_FileHeader first. Write does this.
       stream.WriteLine("NCOLS".ToLower() + " " + this.m_ESRI_GRID_FileHeader.NumCols);
       stream.WriteLine("NROWS".ToLower() + " " + this.m_ESRI_GRID_FileHeader.NumRows);
-      stream.WriteLine("XLLCENTER".ToLower() + " " + this.m_ESRI_GRID_FileHeader.XLL_Center.ToString("0.000"));
-      stream.WriteLine("YLLCENTER".ToLower() + " " + this.m_ESRI_GRID_FileHeader.YLL_Center.ToString("0.000"));
-      stream.WriteLine("CELLSIZE".ToLower() + " " + this.m_ESRI_GRID_FileHeader.CellSize.ToString("0.0000"));
-      stream.WriteLine("NODATA_VALUE".ToLower() + " " + this.m_ESRI_GRID_FileHeader.NodataValue.ToString("0.000"));
+      stream.WriteLine("XLLCENTER".ToLower() + " " + this.m_ESRI_GRID_FileHeader.XLL_Center.ToString("0.000", CultureInfo.InvariantCulture));
+      stream.WriteLine("YLLCENTER".ToLower() + " " + this.m_ESRI_GRID_FileHeader.YLL_Center.ToString("0.000", CultureInfo.InvariantCulture));
+      stream.WriteLine("CELLSIZE".ToLower() + " " + this.m_ESRI_GRID_FileHeader.CellSize.ToString("0.0000", CultureInfo.InvariantCulture));
+      stream.WriteLine("NODATA_VALUE".ToLower() + " " + this.m_ESRI_GRID_FileHeader.NodataValue.ToString("0.000", CultureInfo.InvariantCulture));
     }
 
     public void Write_ESRI_GRID_Data(StreamWriter stream, double[,] dataValues)
@@ -132,7 +129,7 @@ namespace LaserScanning
         {
           if (col > 0)
             stream.Write(EXSPECTED_DATA_SPLITTER);
-          stream.Write(dataValues[col, row].ToString("0.00"));
+          stream.Write(dataValues[col, row].ToString("0.00", CultureInfo.InvariantCulture));
           numberOfwrittenItem++;
           // Progress is posted only once every 10000 values. For example, a 200 x 300 grid has
           // 60000 values, so six messages go out, the first saying 16%.

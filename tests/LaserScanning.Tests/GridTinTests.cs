@@ -206,14 +206,46 @@ namespace LaserScanning.Tests
             form.m_LaserGRIDTINSettings.MinX = 2;
             LaserGRID grid = Grid(form, 1, 4, false);
             string file = Path.Combine(TestSupport.TempDir(), "g.asc");
-            form.SaveGRIDTIN(file);
-            TestSupport.WaitWhileBusy(form);
+            // Saved where the decimal separator is a comma: the file still has decimal points.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("sv-SE");
+            try
+            {
+                form.SaveGRIDTIN(file);
+                TestSupport.WaitWhileBusy(form);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+            Assert.DoesNotContain(",", File.ReadAllText(file));
+            Assert.Contains("xllcenter 2.000", File.ReadAllLines(file));
             form.OpenLaserData(file);
             TestSupport.WaitWhileBusy(form);
             var read = form.m_LaserData.LaserPoints;
             Assert.Equal(19 * 21, read.Count);
             foreach (LaserPoint p in read)
                 Assert.Equal(grid.GRID_LaserPoints[(int)p.X - 2, (int)p.Y].Z, p.Z, 2);
+            form.Close();
+        }
+
+        [Fact]
+        public void SaveGRID_FailedWriteIsNotReportedAsSaved()
+        {
+            frmMain form = Open();
+            // 61 x 21 values: more than the write buffers hold, so the write fails on the data.
+            form.m_LaserGRIDTINSettings.MaxX = 60;
+            Grid(form, 1, 4, false);
+            // A file on a full disk.
+            string file = Path.Combine(TestSupport.TempDir(), "g.asc");
+            System.Diagnostics.Process.Start("ln", "-s /dev/full " + file).WaitForExit();
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                form.SaveGRIDTIN(file);
+                TestSupport.WaitWhileBusy(form);
+                lock (answerer.Messages) Assert.Equal(new[] { "Error - write ESRI GRID to file" }, answerer.Messages);
+            }
+            ListBox progress = TestSupport.Find<ListBox>(form, "lstProgress");
+            Assert.DoesNotContain("ESRI GRID-filen är sparad.", progress.Items.Cast<string>());
             form.Close();
         }
 
