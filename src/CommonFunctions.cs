@@ -180,9 +180,9 @@ namespace LaserScanning
 
       if (len != 0)
       {
-        // The angle is in radians, from 0 to pi. Rounding can push dot / len slightly above 1, and
-        // then Acos returns NaN.
-        angle = Math.Acos(dot / len);
+        // The angle is in radians, from 0 to pi. Rounding can push dot / len slightly past 1, so
+        // it is held within -1..1, where Acos is defined.
+        angle = Math.Acos(Math.Max(-1, Math.Min(1, dot / len)));
         return true;
       }
       else

@@ -183,6 +183,23 @@ namespace LaserScanning.Tests
         }
 
         [Fact]
+        public void ReliefImageIsWhiteWhereTheSlopeFacesTheLight()
+        {
+            // A plane rising 60 degrees eastwards, lit towards the east 30 degrees down: its
+            // normal points straight at the light, where rounding takes the cosine past -1.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => string.Format(CultureInfo.InvariantCulture,
+                "{0} {1} {2:R} 0 1 1 2", 1000 + c, 2000 + r, 100 + c / Math.Tan(30 * Math.PI / 180)));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData);
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            form.m_ImageSettings.m_ReliefLightDirection = 90;
+            form.m_ImageSettings.m_ReliefLightAngle = 30;
+            Bitmap bitmap = Create(form, Image.ImageType.ReliefImage);
+            Assert.Equal(255, Grey(bitmap, 10, 10));
+            form.Close();
+        }
+
+        [Fact]
         public void ObjectHeightImageColoursTheHeightIntervals()
         {
             // Ground falling 1 m a metre eastwards, with a 6 m building (class 6) on x, y = 5..8.
