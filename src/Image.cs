@@ -173,11 +173,11 @@ namespace LaserScanning
             catch (Exception e)
             {
                 CommonFunctions.ShowMessageBox_Error(e.Message, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                return;
             }
             finally { }
 
-            // The ready text and the finished call are also sent after an exception was shown, so
-            // the caller can receive a partial bitmap.
+            // The ready text and the finished call are sent only when no exception was shown.
             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "LaserPoint_Ready", GeneralClient.UserLanguage);
             m_form.Invoke(m_form.m_DelegateAddString, str);
             m_form.Invoke(m_form.m_DelegateThreadFinished);      //call the main Thread-Finished-method
@@ -282,6 +282,7 @@ namespace LaserScanning
             catch (Exception e)
             {
                 CommonFunctions.ShowMessageBox_Error(e.Message, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                return;
             }
             finally { }
             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "Intensity_Ready", GeneralClient.UserLanguage);
@@ -369,6 +370,7 @@ namespace LaserScanning
             catch (Exception e)
             {
                 CommonFunctions.ShowMessageBox_Error(e.Message, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                return;
             }
             finally { }
             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "Slope_Ready", GeneralClient.UserLanguage);
@@ -478,6 +480,7 @@ namespace LaserScanning
             catch (Exception ex)
             {
                 CommonFunctions.ShowMessageBox_Error(ex.Message, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                return;
             }
             finally { }
             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "ReliefShading_Ready", GeneralClient.UserLanguage);
@@ -593,6 +596,7 @@ namespace LaserScanning
             catch (Exception e)
             {
                 CommonFunctions.ShowMessageBox_Error(e.Message, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                return;
             }
             finally { }
             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "ObjectHeight_Ready", GeneralClient.UserLanguage);

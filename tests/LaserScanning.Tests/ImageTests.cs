@@ -159,6 +159,23 @@ namespace LaserScanning.Tests
             form.Close();
         }
 
+        [Fact]
+        public void PointImageThatFailsIsNotReportedAsReady()
+        {
+            // A point of class 17, as a LAS file can hold (classes 0..31): it has no colour in the
+            // table.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100, 0, 2));
+            form.m_LaserData.LaserPoints[100].ClassificationPointClass = 17;
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Create(form, Image.ImageType.PointClassImage);
+                lock (answerer.Messages) Assert.Single(answerer.Messages);
+            }
+            ListBox progress = TestSupport.Find<ListBox>(form, "lstProgress");
+            Assert.DoesNotContain("Punktklassbilden är klar.", progress.Items.Cast<string>());
+            form.Close();
+        }
+
         [Theory]
         [InlineData(Image.ImageType.IntenseImage, 107)]
         [InlineData(Image.ImageType.SlopeImage, 127)]
