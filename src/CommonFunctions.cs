@@ -97,10 +97,10 @@ namespace LaserScanning
       ua = ((line1Point1.Y - line2Point1.Y) * (line1Point2.X - line1Point1.X) - (line1Point1.X - line2Point1.X) * (line1Point2.Y - line1Point1.Y));
       double ubFinal = ua / ub;
 
-      // The result is rounded half up to whole units by adding 0.5 and truncating. Truncation
-      // moves toward zero, so negative offsets round differently.
-      intersection.X = line1Point1.X + (int)(0.5 + uaFinal * (line1Point2.X - line1Point1.X));
-      intersection.Y = line1Point1.Y + (int)(0.5 + uaFinal * (line1Point2.Y - line1Point1.Y));
+      // The result is rounded half up to whole units by adding 0.5 and taking the floor, so
+      // negative offsets round the same way as positive ones.
+      intersection.X = line1Point1.X + Math.Floor(0.5 + uaFinal * (line1Point2.X - line1Point1.X));
+      intersection.Y = line1Point1.Y + Math.Floor(0.5 + uaFinal * (line1Point2.Y - line1Point1.Y));
 
       return true;
     }

@@ -152,18 +152,19 @@ namespace LaserScanning
                     if (pointCounter % 10000 == 0)  //check every 10 000 points (more or less each percent)
                     {
                         // 100 is multiplied in before the division so integer division does not
-                        // give 0. The product overflows int past about 21 million items.
-                        percentCompleted = (100 * pointCounter) / numberOfPoints;
+                        // give 0. The product is a long, so it does not overflow.
+                        percentCompleted = (int)((100L * pointCounter) / numberOfPoints);
                         str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "CreateImagePixels", GeneralClient.UserLanguage) + percentCompleted.ToString() + "%";
                         m_form.Invoke(m_form.m_DelegateAddString, str);
                         //make delay so other threads will use more CPU
                         Thread.Sleep(1);
                     }
 
-                    // A zero timeout only polls the stop event. On stop the bitmap is dropped and
+                    // A zero timeout only polls the stop event. On stop the bitmap is freed and
                     // the finished message is skipped, so the caller must rely on m_EventStopped.
                     if (m_EventStop.WaitOne(0, true))   //is user stopping the process ?
                     {
+                        m_Bitmap.Dispose();
                         m_Bitmap = null;          //remove the created bitmap
                         m_EventStopped.Set();   //Indicate that the thread has been stopped.
                         return;
@@ -225,7 +226,7 @@ namespace LaserScanning
                         pixelCounter++;
                         if (pixelCounter % 10000 == 0)  //check every 10 000 point (more or less each percent)
                         {
-                            percentCompleted = (100 * pixelCounter) / numberOfPixels;
+                            percentCompleted = (int)((100L * pixelCounter) / numberOfPixels);
                             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "CreateImagePixels", GeneralClient.UserLanguage) + percentCompleted.ToString() + "%";
                             m_form.Invoke(m_form.m_DelegateAddString, str);
                             //make delay so other threads will use more CPU
@@ -272,6 +273,7 @@ namespace LaserScanning
 
                         if (m_EventStop.WaitOne(0, true))   //is user stopping the process ?
                         {
+                            m_Bitmap.Dispose();
                             m_Bitmap = null;          //remove the created bitmap
                             m_EventStopped.Set();   //Indicate that the thread has been stopped.
                             return;
@@ -325,7 +327,7 @@ namespace LaserScanning
                         pixelCounter++;
                         if (pixelCounter % 10000 == 0)  //check every 10 000 point
                         {
-                            percentCompleted = (100 * pixelCounter) / numberOfPixels;
+                            percentCompleted = (int)((100L * pixelCounter) / numberOfPixels);
                             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "CreateImagePixels", GeneralClient.UserLanguage) + percentCompleted.ToString() + "%";
                             m_form.Invoke(m_form.m_DelegateAddString, str);
                             //make delay so other threads will use more CPU
@@ -360,6 +362,7 @@ namespace LaserScanning
 
                         if (m_EventStop.WaitOne(0, true))   //is user stopping the process ?
                         {
+                            m_Bitmap.Dispose();
                             m_Bitmap = null;          //remove the created bitmap
                             m_EventStopped.Set();   //Indicate that the thread has been stopped.
                             return;
@@ -430,7 +433,7 @@ namespace LaserScanning
                         pixelCounter++;
                         if (pixelCounter % 10000 == 0)  //check every 10 000 point
                         {
-                            percentCompleted = (100 * pixelCounter) / numberOfPixels;
+                            percentCompleted = (int)((100L * pixelCounter) / numberOfPixels);
                             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "CreateImagePixels", GeneralClient.UserLanguage) + percentCompleted.ToString() + "%";
                             m_form.Invoke(m_form.m_DelegateAddString, str);
                             //make delay so other threads will use more CPU
@@ -470,6 +473,7 @@ namespace LaserScanning
 
                         if (m_EventStop.WaitOne(0, true))   //is user stopping the process ?
                         {
+                            m_Bitmap.Dispose();
                             m_Bitmap = null;          //remove the created bitmap
                             m_EventStopped.Set();   //Indicate that the thread has been stopped.
                             return;
@@ -524,7 +528,7 @@ namespace LaserScanning
                         pixelCounter++;
                         if (pixelCounter % 10000 == 0)  //check every 10 000 point
                         {
-                            percentCompleted = (100 * pixelCounter) / numberOfPixels;
+                            percentCompleted = (int)((100L * pixelCounter) / numberOfPixels);
                             str = GeneralClient.GetLedText(GeneralClient.Application, "Image", "CreateImagePixels", GeneralClient.UserLanguage) + percentCompleted.ToString() + "%";
                             m_form.Invoke(m_form.m_DelegateAddString, str);
                             //make delay so other threads will use more CPU
@@ -586,6 +590,7 @@ namespace LaserScanning
                         
                         if (m_EventStop.WaitOne(0, true))   //is user stopping the process ?
                         {
+                            m_Bitmap.Dispose();
                             m_Bitmap = null;          //remove the created bitmap
                             m_EventStopped.Set();   //Indicate that the thread has been stopped.
                             return;
@@ -615,8 +620,8 @@ namespace LaserScanning
             }
             //Check the extension
             FileInfo fileInfo = new FileInfo(fileName);
-            // The extension is matched case-sensitively, so ".JPG" is refused as a wrong format.
-            string fileExtension = fileInfo.Extension;
+            // The extension is matched in lower case, so ".JPG" is saved as JPEG too.
+            string fileExtension = fileInfo.Extension.ToLowerInvariant();
 
             //Save the image
             try
@@ -674,18 +679,17 @@ namespace LaserScanning
             {
                 try
                 {
-                    // Replace changes every match in the full path, not only the extension, so a
-                    // folder name containing ".png" is changed too.
+                    // Only the extension is changed, not a folder name that contains ".png".
                     if (fileExtension == ".bmp")
-                        CreateAndSaveGeoFile(fileName.Replace(".bmp", ".bpw"));
+                        CreateAndSaveGeoFile(Path.ChangeExtension(fileName, ".bpw"));
                     if (fileExtension == ".jpg")
-                        CreateAndSaveGeoFile(fileName.Replace(".jpg", ".jgw"));
+                        CreateAndSaveGeoFile(Path.ChangeExtension(fileName, ".jgw"));
                     if (fileExtension == ".gif")
-                        CreateAndSaveGeoFile(fileName.Replace(".gif", ".gfw"));
+                        CreateAndSaveGeoFile(Path.ChangeExtension(fileName, ".gfw"));
                     if (fileExtension == ".png")
-                        CreateAndSaveGeoFile(fileName.Replace(".png", ".pgw"));
+                        CreateAndSaveGeoFile(Path.ChangeExtension(fileName, ".pgw"));
                     if (fileExtension == ".tif")
-                        CreateAndSaveGeoFile(fileName.Replace(".tif", ".tfw"));
+                        CreateAndSaveGeoFile(Path.ChangeExtension(fileName, ".tfw"));
                 }
                 catch (Exception e)
                 {

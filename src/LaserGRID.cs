@@ -303,9 +303,9 @@ namespace LaserScanning
             int numberOfDirections = 0;
             if ((col - cellDist) >= 0)
                 numberOfDirections++;
-            if ((row + cellDist) <= m_NumberOfRows)
+            if ((row + cellDist) < m_NumberOfRows)
                 numberOfDirections++;
-            if ((col + cellDist) <= m_NumberOfColumns)
+            if ((col + cellDist) < m_NumberOfColumns)
                 numberOfDirections++;
             if ((row - cellDist) >= 0)
                 numberOfDirections++;
@@ -569,9 +569,7 @@ namespace LaserScanning
             {
                 for (int j = row - countCellDist; j <= row + countCellDist; j++)
                 {
-                    // The strict < lastCol and < lastRow tests leave out the last column and the
-                    // last row.
-                    if (i >= 0 && i < lastCol && j >= 0 && j < lastRow)
+                    if (i >= 0 && i <= lastCol && j >= 0 && j <= lastRow)
                     {
                         if (m_GRID_LaserPoints[i, j].BaseGroundZ != -9999)
                         {
@@ -615,7 +613,7 @@ namespace LaserScanning
             {
                 for (int j = row - countCellDist; j <= row + countCellDist; j++)
                 {
-                    if (i >= 0 && i < lastCol && j >= 0 && j < lastRow)
+                    if (i >= 0 && i <= lastCol && j >= 0 && j <= lastRow)
                     {
 
                         if (m_GRID_LaserPoints[i, j].Z != -9999)
