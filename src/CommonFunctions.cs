@@ -97,10 +97,10 @@ namespace LaserScanning
       ua = ((line1Point1.Y - line2Point1.Y) * (line1Point2.X - line1Point1.X) - (line1Point1.X - line2Point1.X) * (line1Point2.Y - line1Point1.Y));
       double ubFinal = ua / ub;
 
-      // The result is rounded half up to whole units by adding 0.5 and truncating. Truncation
-      // moves toward zero, so negative offsets round differently.
-      intersection.X = line1Point1.X + (int)(0.5 + uaFinal * (line1Point2.X - line1Point1.X));
-      intersection.Y = line1Point1.Y + (int)(0.5 + uaFinal * (line1Point2.Y - line1Point1.Y));
+      // The result is rounded half up to whole units by adding 0.5 and taking the floor, so
+      // negative offsets round the same way as positive ones.
+      intersection.X = line1Point1.X + Math.Floor(0.5 + uaFinal * (line1Point2.X - line1Point1.X));
+      intersection.Y = line1Point1.Y + Math.Floor(0.5 + uaFinal * (line1Point2.Y - line1Point1.Y));
 
       return true;
     }
@@ -180,9 +180,9 @@ namespace LaserScanning
 
       if (len != 0)
       {
-        // The angle is in radians, from 0 to pi. Rounding can push dot / len slightly above 1, and
-        // then Acos returns NaN.
-        angle = Math.Acos(dot / len);
+        // The angle is in radians, from 0 to pi. Rounding can push dot / len slightly past 1, so
+        // it is held within -1..1, where Acos is defined.
+        angle = Math.Acos(Math.Max(-1, Math.Min(1, dot / len)));
         return true;
       }
       else

@@ -164,10 +164,9 @@ namespace LaserScanning
                 GetMaxMinGRIDHeight();
                 GetMaxMinObjectHeight();
 
-                // Length covers whole metres from floor(min) to ceil(max); for example a min of 0
-                // and a max of 12.3 give 13 buckets. If max and min are both whole and equal the
-                // length is 0, and the histogram then fails on bucket 0.
-                m_ObjectHeightNormalFordelning = new Int32[Convert.ToInt32(Math.Ceiling(m_ObjectHeightMax) - Math.Floor(m_ObjectHeightMin))];
+                // Bucket i is the height rounded to i metres from 0, so there is one bucket for
+                // every whole metre from 0 to ceil(max); for example a max of 12.6 gives 14 buckets.
+                m_ObjectHeightNormalFordelning = new Int32[Convert.ToInt32(Math.Ceiling(m_ObjectHeightMax)) + 1];
 
                 calcObjectHeightNormalFordelning();
             }
@@ -304,9 +303,9 @@ namespace LaserScanning
             int numberOfDirections = 0;
             if ((col - cellDist) >= 0)
                 numberOfDirections++;
-            if ((row + cellDist) <= m_NumberOfRows)
+            if ((row + cellDist) < m_NumberOfRows)
                 numberOfDirections++;
-            if ((col + cellDist) <= m_NumberOfColumns)
+            if ((col + cellDist) < m_NumberOfColumns)
                 numberOfDirections++;
             if ((row - cellDist) >= 0)
                 numberOfDirections++;
@@ -570,9 +569,7 @@ namespace LaserScanning
             {
                 for (int j = row - countCellDist; j <= row + countCellDist; j++)
                 {
-                    // The strict < lastCol and < lastRow tests leave out the last column and the
-                    // last row.
-                    if (i >= 0 && i < lastCol && j >= 0 && j < lastRow)
+                    if (i >= 0 && i <= lastCol && j >= 0 && j <= lastRow)
                     {
                         if (m_GRID_LaserPoints[i, j].BaseGroundZ != -9999)
                         {
@@ -616,7 +613,7 @@ namespace LaserScanning
             {
                 for (int j = row - countCellDist; j <= row + countCellDist; j++)
                 {
-                    if (i >= 0 && i < lastCol && j >= 0 && j < lastRow)
+                    if (i >= 0 && i <= lastCol && j >= 0 && j <= lastRow)
                     {
 
                         if (m_GRID_LaserPoints[i, j].Z != -9999)
@@ -722,8 +719,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
-                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
+                col = Math.Min((int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size), m_NumberOfColumns - 2);
+                row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 int tempIntensity;
                 int count = 0;
@@ -734,8 +731,8 @@ namespace LaserScanning
                     intensity = intensity + tempIntensity;
                     count++;
                 }
-                // Reads col+1 and row+1 without a bounds check, so the query point must lie inside
-                // a cell and not on its last node.
+                // A point on MaxX or MaxY is taken into the last cell, so col+1 and row+1 stay
+                // inside the grid.
                 tempIntensity = m_GRID_LaserPoints[col, row + 1].Intensity;
                 if (tempIntensity != 9999)
                 {
@@ -780,8 +777,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
-                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
+                col = Math.Min((int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size), m_NumberOfColumns - 2);
+                row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 double one, two;
                 one = calcNormal(calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col, row + 1],
@@ -796,10 +793,11 @@ namespace LaserScanning
         private void GetMaxMinObjectHeight()
         {
             double temp = 0;
-            // The starting max and min come from cell [0,0] even if it holds sentinels, so a -9999
-            // there can push the range far from the real values.
-            double xMax = m_GRID_LaserPoints[0, 0].Z - m_GRID_LaserPoints[0, 0].BaseGroundZ;
-            double xMin = m_GRID_LaserPoints[0, 0].Z - m_GRID_LaserPoints[0, 0].BaseGroundZ;
+            // The starting max and min come from the first cell with both heights; they stay 0
+            // when there is no such cell.
+            bool found = false;
+            double xMax = 0;
+            double xMin = 0;
             for (int i = 0; i < m_NumberOfColumns; i++)
             {
                 for (int j = 0; j < m_NumberOfRows; j++)
@@ -810,10 +808,11 @@ namespace LaserScanning
                     if (m_GRID_LaserPoints[i, j].BaseGroundZ != -9999 && m_GRID_LaserPoints[i, j].Z != -9999)
                     {
                         temp = (m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
-                        if (temp > xMax)
+                        if (temp > xMax || !found)
                             xMax = temp;
-                        if (temp < xMin)
+                        if (temp < xMin || !found)
                             xMin = temp;
+                        found = true;
                     }
                 }
             }
@@ -838,14 +837,14 @@ namespace LaserScanning
                     {
                         if (m_GRIDHeightMax < m_GRID_LaserPoints[i, j].Z)
                             m_GRIDHeightMax = m_GRID_LaserPoints[i, j].Z;
-                        if (m_GRIDHeightMin > m_GRID_LaserPoints[i, j].Z)
+                        if (m_GRIDHeightMin > m_GRID_LaserPoints[i, j].Z || m_GRIDHeightMin == -9999)
                             m_GRIDHeightMin = m_GRID_LaserPoints[i, j].Z;
                     }
                 }
             }
 
-            // Only happens when every cell, [0,0] included, is no data, because the starting value
-            // comes from cell [0,0].
+            // Only happens when every cell is no data, because a -9999 start from cell [0,0] is
+            // replaced by the first height found.
             if (m_GRIDHeightMin == -9999)
                 m_GRIDHeightMin = 0;
 
@@ -857,8 +856,10 @@ namespace LaserScanning
             {
                 for (int j = 0; j < m_NumberOfRows; j++)
                 {
-                    // Cells with sentinel heights are not skipped here. Any difference that rounds
-                    // outside the array is counted in bucket 0.
+                    // Cells without a height or a ground height are skipped, as in
+                    // GetMaxMinObjectHeight. A negative height is counted in bucket 0.
+                    if (m_GRID_LaserPoints[i, j].BaseGroundZ == -9999 || m_GRID_LaserPoints[i, j].Z == -9999)
+                        continue;
                     int entry = (int)Math.Round(m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
                     if (entry >= m_ObjectHeightNormalFordelning.GetLowerBound(0) && entry <= m_ObjectHeightNormalFordelning.GetUpperBound(0))
                     {
@@ -1023,8 +1024,8 @@ namespace LaserScanning
             else
             {
                 int col, row;
-                col = (int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size);
-                row = (int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size);
+                col = Math.Min((int)Math.Floor((xValue - m_LaserGRIDSettings.MinX) / m_LaserGRIDSettings.GRID_Size), m_NumberOfColumns - 2);
+                row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 double[] triangleOne, triangleTwo;
                 triangleOne = calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col, row + 1],

@@ -160,6 +160,63 @@ namespace LaserScanning.Tests
         }
 
         [Fact]
+        public void PointImageThatFailsIsNotReportedAsReady()
+        {
+            // A point of class 17, as a LAS file can hold (classes 0..31): it has no colour in the
+            // table.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100, 0, 2));
+            form.m_LaserData.LaserPoints[100].ClassificationPointClass = 17;
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Create(form, Image.ImageType.PointClassImage);
+                lock (answerer.Messages) Assert.Single(answerer.Messages);
+            }
+            ListBox progress = TestSupport.Find<ListBox>(form, "lstProgress");
+            Assert.DoesNotContain("Punktklassbilden är klar.", progress.Items.Cast<string>());
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(Image.ImageType.IntenseImage, 107)]
+        [InlineData(Image.ImageType.SlopeImage, 127)]
+        [InlineData(Image.ImageType.ReliefImage, 210)]
+        public void GRIDImageReachesTheEastEdgeOfTheGRID(Image.ImageType type, int grey)
+        {
+            // The GRID box x = 1006..1020 is 14 m wide: 4 m pixels give 4 columns, the last one
+            // centred on the east edge, in the valley's east side.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100 + Math.Abs(c - 10), 10 + 5 * c, 2));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { MinX = 1006 };
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            form.m_ImageSettings.m_IntensityPixelSize = form.m_ImageSettings.m_SlopePixelSize = form.m_ImageSettings.m_ReliefPixelSize = 4;
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            {
+                Bitmap bitmap = Create(form, type);
+                lock (answerer.Messages) Assert.Empty(answerer.Messages);
+                Assert.Equal(new Size(4, 5), bitmap.Size);
+                Assert.Equal(grey, Grey(bitmap, 3, 2));
+            }
+            form.Close();
+        }
+
+        [Fact]
+        public void ReliefImageIsWhiteWhereTheSlopeFacesTheLight()
+        {
+            // A plane rising 60 degrees eastwards, lit towards the east 30 degrees down: its
+            // normal points straight at the light, where rounding takes the cosine past -1.
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => string.Format(CultureInfo.InvariantCulture,
+                "{0} {1} {2:R} 0 1 1 2", 1000 + c, 2000 + r, 100 + c / Math.Tan(30 * Math.PI / 180)));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData);
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            form.m_ImageSettings.m_ReliefLightDirection = 90;
+            form.m_ImageSettings.m_ReliefLightAngle = 30;
+            Bitmap bitmap = Create(form, Image.ImageType.ReliefImage);
+            Assert.Equal(255, Grey(bitmap, 10, 10));
+            form.Close();
+        }
+
+        [Fact]
         public void ObjectHeightImageColoursTheHeightIntervals()
         {
             // Ground falling 1 m a metre eastwards, with a 6 m building (class 6) on x, y = 5..8.
