@@ -245,12 +245,13 @@ namespace LaserScanning
                     m_minNumberOfHeights = m_HeightDistributionInterval[i];
             }
 
-            // If every band is empty the maximum is zero and the scale becomes infinity, which the
-            // paint loop then casts to int.
-            m_panelYScale = pnlHeightDistribution.Height / (double)m_maxNumberOfHeights;
-            // Divides by the last index, not the slot count, so the last bar lands on the right
-            // edge; with a single slot this is a division by zero and the scale is infinity.
-            m_panelXScale = pnlHeightDistribution.Width / (double)m_HeightDistributionInterval.GetUpperBound( 0 );
+            // If every band is empty the maximum is taken as one, so the bars stay flat instead of
+            // the scale becoming infinity.
+            m_panelYScale = pnlHeightDistribution.Height / (double)Math.Max( m_maxNumberOfHeights, 1 );
+            // Divides by the last index, not the slot count, so the last bar lands on the last
+            // column inside the panel (x = width - 1 after the +1 offset); a single slot is
+            // divided by one, so its bar stands at x = 1.
+            m_panelXScale = ( pnlHeightDistribution.Width - 2 ) / (double)Math.Max( m_HeightDistributionInterval.GetUpperBound( 0 ), 1 );
 
             lblNumberMax.Text = m_maxNumberOfHeights.ToString();
             // Forces a repaint so the bars use the freshly computed scales.

@@ -92,11 +92,12 @@ namespace LaserScanning
             }
 
             // The tallest bar spans the full panel height. If no point fell in range the maximum
-            // is 0 and the scale becomes infinity.
-            m_panelYScale = (double)pnlIntensityDistribution.Height / (double)m_maxNumberOfIntensityValues;
-            // The divisor is the highest slot index, so the last bar lands on the right edge. With
-            // a single slot it is 0 and the scale becomes infinity.
-            m_panelXScale = (double)pnlIntensityDistribution.Width / (double)m_IntensityDistributionInterval.GetUpperBound(0);
+            // is taken as 1, so every bar stays flat.
+            m_panelYScale = (double)pnlIntensityDistribution.Height / (double)Math.Max(m_maxNumberOfIntensityValues, 1);
+            // The divisor is the highest slot index, so the last bar lands on the last column
+            // inside the panel (x = width - 1 after the 1 pixel offset). A single slot is divided
+            // by 1, so its bar stands at x = 1.
+            m_panelXScale = (double)(pnlIntensityDistribution.Width - 2) / (double)Math.Max(m_IntensityDistributionInterval.GetUpperBound(0), 1);
             lblNumberOfValues.Text = m_maxNumberOfIntensityValues.ToString();
             pnlIntensityDistribution.Invalidate();
         }

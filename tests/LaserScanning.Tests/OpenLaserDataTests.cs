@@ -247,5 +247,77 @@ namespace LaserScanning.Tests
             // Heights 10.5 to 12.25 give the axis 10 to 13; intensities 50 to 80 have 65 in the middle.
             Assert.Equal(new[] { "10", "13", "50", "65" }, shown);
         }
+
+        /// <summary>
+        /// Paints a distribution window's panel into a bitmap and gives, for each column right of
+        /// the vertical axis (column 0) that shows a bar, its height in percent of the panel's;
+        /// null if the painting fails.
+        /// </summary>
+        private static int[] paintedBars(Form window, string panelName)
+        {
+            Panel panel = TestSupport.Find<Panel>(window, panelName);
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(panel.Width, panel.Height))
+            {
+                try
+                {
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                        window.GetType().GetMethod(panelName + "_Paint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(window, new object[] { panel, new PaintEventArgs(g, panel.ClientRectangle) });
+                }
+                catch (System.Reflection.TargetInvocationException) { return null; }
+                int green = System.Drawing.Color.DarkGreen.ToArgb();
+                return Enumerable.Range(1, bitmap.Width - 1).Select(x => Enumerable.Range(0, bitmap.Height).Count(y => bitmap.GetPixel(x, y).ToArgb() == green))
+                    .Where(n => n > 0).Select(n => 100 * n / bitmap.Height).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Three points at the same whole height and without intensities give one slot in each
+        /// window, whose bar stands at the left; a LAS header whose heights (0 to 5) lie below
+        /// every point leaves the height bands empty; the highest intensity (80) keeps its bar
+        /// at the right edge of the panel.
+        /// </summary>
+        [Theory]
+        [InlineData("flat.xyz", new[] { 100 }, new[] { 100 })]
+        [InlineData("punkter.las", new int[0], new[] { 100, 100, 100 })]
+        public void FileInformation_DistributionBarsStandInsideThePanel(string name, int[] heightBars, int[] intensityBars)
+        {
+            string dir = TestSupport.TempDir();
+            string file = Path.Combine(dir, name);
+            if (name.EndsWith(".xyz"))
+                File.WriteAllLines(file, Points.Select(p => string.Format(CultureInfo.InvariantCulture, "{0} {1} 10", p[0], p[1])));
+            else
+                using (FileStream las = new FileStream(writeLas(dir), FileMode.Open))
+                {
+                    las.Position = 211;   // MaxZ, MinZ
+                    las.Write(BitConverter.GetBytes(5.0), 0, 8);
+                    las.Write(BitConverter.GetBytes(0.0), 0, 8);
+                }
+            LaserData data = open(file);
+            int[][] bars = new int[2][];
+            using (new DialogAnswerer()
+                .On<frmLaserDataHeightDistribution>(d => { bars[0] = paintedBars(d, "pnlHeightDistribution"); d.Close(); })
+                .On<frmLaserDataIntensityDistribution>(d => { bars[1] = paintedBars(d, "pnlIntensityDistribution"); d.Close(); }))
+            using (frmLaserDataFileInformation info = new frmLaserDataFileInformation(data))
+            {
+                info.Show();
+                TestSupport.Find<Button>(info, "btnHeightDistribution").PerformClick();
+                TestSupport.Find<Button>(info, "btnIntensityDistribution").PerformClick();
+            }
+            Assert.Equal(heightBars, bars[0]);
+            Assert.Equal(intensityBars, bars[1]);
+        }
+
+        /// <summary>An intensity range that no point falls in shows no bar.</summary>
+        [Fact]
+        public void FileInformation_IntensityRangeWithoutPointsShowsNoBar()
+        {
+            LaserData data = open(writeLas(TestSupport.TempDir()));
+            using (frmLaserDataIntensityDistribution window = new frmLaserDataIntensityDistribution(100, 120, data.LaserPoints))
+            {
+                window.Show();
+                Assert.Equal(new int[0], paintedBars(window, "pnlIntensityDistribution"));
+            }
+        }
     }
 }
