@@ -233,6 +233,7 @@ namespace LaserScanning
             // Opened modally with this form as owner, so this dialog stays blocked until the
             // distribution view closes.
             frmHD.ShowDialog(this);
+            frmHD.Dispose();
         }
 
         private void btnIntenceDistribution_Click(object sender, EventArgs e)
@@ -242,6 +243,7 @@ namespace LaserScanning
                 new frmLaserDataIntensityDistribution(m_LaserData.IntensityMin, m_LaserData.IntensityMax, m_LaserData.LaserPoints);
 
             frmID.ShowDialog(this);
+            frmID.Dispose();
         }
 
         /// <summary>
