@@ -103,14 +103,11 @@ namespace LaserScanning
 		{
 			this.cmbPixelSize.Text = m_PixelSize.ToString("0.0", CultureInfo.InvariantCulture);
 			this.cmbDefaultGraphs.SelectedIndex = (int)m_ImageSettingsType;
-			// For own settings, the handler above has just emptied the boxes, and this branch
-			// leaves them empty.
-			if(m_ImageSettingsType != ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
-			{
-				this.txbA.Text = m_QuadricCofficient.ToString();
-				this.txbB.Text = m_LinearCofficient.ToString();
-				this.txbC.Text = m_ConstantTerm.ToString();
-			}
+			// The stored coefficients overwrite the preset text, or fill the boxes that the
+			// handler above has just emptied for own settings.
+			this.txbA.Text = m_QuadricCofficient.ToString();
+			this.txbB.Text = m_LinearCofficient.ToString();
+			this.txbC.Text = m_ConstantTerm.ToString();
 			this.txbNoDataValue.Text = m_NoDataValue.ToString();
 		}
 
@@ -515,7 +512,7 @@ namespace LaserScanning
                                                     Double.Parse(txbC.Text.Replace(",", "."), CultureInfo.InvariantCulture),
                                                     Convert.ToDouble(x, CultureInfo.InvariantCulture), ref y);
 					
-					if(y < 255 || y > 0)
+					if(y <= 255 && y >= 0)
 					{
 						pointNext.X = x; 
 						// Flips y so that grey 0 sits at the bottom. For example, y = 100 on a
@@ -525,9 +522,8 @@ namespace LaserScanning
 						pointLast = pointNext; //för att få en linje på grafen
 					}
 				}
-				// The pen is released only on this path.
-				blackPen.Dispose();
 			}
+			blackPen.Dispose();
 		}
 
 		private void txbA_TextChanged(object sender, System.EventArgs e)
@@ -611,9 +607,10 @@ namespace LaserScanning
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			// Pixel size text is parsed with the invariant culture, so a comma decimal separator
-			// here does not parse as intended.
-			m_PixelSize = Convert.ToSingle(cmbPixelSize.Text, CultureInfo.InvariantCulture);
+			// Pixel size text is parsed with the invariant culture after a comma is turned into a
+			// dot; text that is not a number leaves the previous size.
+			if(CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
+				m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."), CultureInfo.InvariantCulture);
 			m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)cmbDefaultGraphs.SelectedIndex;
 			object[] expresions = getTextBoxExpresions();
 			if(CommonFunctions.isNumeric(expresions))
@@ -665,17 +662,20 @@ namespace LaserScanning
 			return textBoxExpresions;
 		}
 		/// <summary>
-		/// Only colours the box pink when the value is out of range. It never restores the normal
-		/// colour, and it updates m_NoDataValue even before OK is pressed.
+		/// Colours the box pink while the value is out of range and back when it is corrected.
+		/// m_NoDataValue is left to btnOK_Click.
 		/// </summary>
 		private void txbNoDataValue_TextChanged(object sender, System.EventArgs e)
 		{
 			if(CommonFunctions.isNumeric(this.txbNoDataValue.Text))
 			{
+                int noDataValue = m_NoDataValue;
                 if (CommonFunctions.isInteger(this.txbNoDataValue.Text))
-                    m_NoDataValue = Convert.ToInt32(this.txbNoDataValue.Text, CultureInfo.InvariantCulture);
-                if (m_NoDataValue > 255 || m_NoDataValue < 0)
+                    noDataValue = Convert.ToInt32(this.txbNoDataValue.Text, CultureInfo.InvariantCulture);
+                if (noDataValue > 255 || noDataValue < 0)
                     txbNoDataValue.BackColor = Color.LightPink;
+                else
+                    txbNoDataValue.BackColor = SystemColors.Window;
 			}
 		}
 		#endregion

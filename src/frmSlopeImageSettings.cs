@@ -60,8 +60,8 @@ namespace LaserScanning
 
         /// <summary>
         /// Call this after setting the public fields. Setting SelectedIndex first runs the preset
-        /// handler; for any type but OWN_SETTINGS the stored coefficients then overwrite the preset
-        /// text.
+        /// handler; the stored coefficients then overwrite the preset text, or fill the boxes that
+        /// OWN_SETTINGS has emptied.
         /// </summary>
         public void SetFormValues()
         {
@@ -69,12 +69,9 @@ namespace LaserScanning
             // the parse in btnOK_Click.
             cmbPixelSize.Text = m_PixelSize.ToString("0.0", CultureInfo.InvariantCulture);
             cmbDefaultGraphs.SelectedIndex = (int)m_ImageSettingsType;
-            if (m_ImageSettingsType != ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
-            {
-                txbA.Text = m_QuadricCofficient.ToString();
-                txbB.Text = m_LinearCofficient.ToString();
-                txbC.Text = m_ConstantTerm.ToString();
-            }
+            txbA.Text = m_QuadricCofficient.ToString();
+            txbB.Text = m_LinearCofficient.ToString();
+            txbC.Text = m_ConstantTerm.ToString();
         }
 
         private void LoadFormData()
@@ -138,7 +135,7 @@ namespace LaserScanning
                         Convert.ToDouble(i, CultureInfo.InvariantCulture),
                         ref exTerm);
 
-                    if (exTerm < 255 || exTerm > 0)
+                    if (exTerm <= 255 && exTerm >= 0)
                     {
                         sPoint.X = i;
                         // The rows are flipped so grey 0 sits on the bottom row. For example, 255
@@ -151,8 +148,8 @@ namespace LaserScanning
                         fPoint = sPoint;
                     }
                 }
-                p.Dispose();
             }
+            p.Dispose();
         }
 
         /// <summary>
@@ -260,9 +257,10 @@ namespace LaserScanning
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // The pixel size text is parsed with the invariant culture, so it needs a dot as the
-            // decimal separator.
-            m_PixelSize = Convert.ToSingle(cmbPixelSize.Text, CultureInfo.InvariantCulture);
+            // The pixel size text is parsed with the invariant culture after a comma is turned
+            // into a dot; text that is not a number leaves the previous size.
+            if (CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
+                m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."), CultureInfo.InvariantCulture);
             m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)cmbDefaultGraphs.SelectedIndex;
 
             object[] values = getTextBoxExpresions();

@@ -178,5 +178,43 @@ namespace LaserScanning.Tests
             Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(15, 5).ToArgb());
             form.Close();
         }
+
+        /// <summary>
+        /// The intensity and the slope dialog show a stored own equation again, read a pixel size
+        /// with a decimal comma, and keep the size when the text is no number.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void IntensityAndSlopeDialogsShowTheOwnEquationAndReadTheirPixelSize(bool intensity)
+        {
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100, 10 + 5 * c, 2));
+            ImageSettings s = form.m_ImageSettings;
+            s.m_IntensityImageSettingsType = s.m_SlopeImageSettingsType = ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS;
+            s.m_IntensityQuadricCofficient = s.m_SlopeQuadricCofficient = 0.5;
+            s.m_IntensityLinearCofficient = s.m_SlopeLinearCofficient = -2;
+            s.m_IntensityConstantTerm = s.m_SlopeConstantTerm = 200;
+            foreach (string pixelSize in new[] { "1,5", "ett" })
+            {
+                string[] shown = null;
+                Exception error = null;
+                Action<Form> answer = dlg =>
+                {
+                    shown = new[] { "txbA", "txbB", "txbC" }.Select(b => TestSupport.Find<TextBox>(dlg, b).Text).ToArray();
+                    TestSupport.Find<ComboBox>(dlg, "cmbPixelSize").Text = pixelSize;
+                    try { TestSupport.Find<Button>(dlg, "btnOK").PerformClick(); }
+                    catch (Exception e) { error = e; dlg.Close(); }
+                };
+                using (new DialogAnswerer().On<frmIntensityImageSettings>(answer).On<frmSlopeImageSettings>(answer))
+                    if (intensity)
+                        s.ShowIntensityPropertiesForm(form.m_LaserData.IntensityMax, form.m_LaserData.IntensityMin);
+                    else
+                        s.ShowSlopePropertiesForm();
+                Assert.Equal(new[] { 0.5.ToString(), (-2.0).ToString(), "200" }, shown);
+                Assert.Null(error);
+                Assert.Equal(1.5f, intensity ? s.m_IntensityPixelSize : s.m_SlopePixelSize);
+            }
+            form.Close();
+        }
     }
 }
