@@ -801,8 +801,15 @@ namespace LaserScanning
             // uses a dot and matches the combo items such as "1.0".
             cmbPixelSize.Text = m_PixelSize.ToString("0.0",CultureInfo.InvariantCulture);
             // Setting SelectedIndex raises cmbDefaultGraphs_SelectedIndexChanged. That handler
-            // overwrites the A, B and C boxes and their enabled state.
+            // overwrites the A, B and C boxes and their enabled state; a preset is computed from
+            // the height range, own settings get the stored coefficients back.
             cmbDefaultGraphs.SelectedIndex = (int)m_ImageSettingsType;
+            if (m_ImageSettingsType == ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
+            {
+                txbA.Text = m_QuadricCofficient.ToString();
+                txbB.Text = m_LinearCofficient.ToString();
+                txbC.Text = m_ConstantTerm.ToString();
+            }
             txbNoDataValue.Text = m_NoDataValue.ToString();
             // The spinner limits are rounded outward, so both the lowest and the highest height
             // can be chosen, for example -0.4..12.3 becomes -1..13.
@@ -964,8 +971,10 @@ namespace LaserScanning
         }
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // The invariant culture matches the dot-formatted items in cmbPixelSize.
-            m_PixelSize = Convert.ToSingle(cmbPixelSize.Text,CultureInfo.InvariantCulture);
+            // A comma is read as the decimal point, as in the other boxes; text that is not a
+            // number leaves the previous size.
+            if (CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
+                m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."),CultureInfo.InvariantCulture);
             // Relies on the same item and enum order as SetFormValues.
             m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)cmbDefaultGraphs.SelectedIndex;
 
@@ -990,8 +999,10 @@ namespace LaserScanning
                 if (m_NoDataValue > 255 || m_NoDataValue < 0)
                     m_NoDataValue = 255;
             }
-            // Accepts "0,10" as well as "0.10" through the same comma replacement.
-            m_GroundTolerance = double.Parse(cmbGroundTolerance.Text.Replace(",", "."),CultureInfo.InvariantCulture);
+            // Accepts "0,10" as well as "0.10" through the same comma replacement; text that is
+            // not a number leaves the previous tolerance.
+            if (CommonFunctions.isNumeric(cmbGroundTolerance.Text.Replace(",", ".")))
+                m_GroundTolerance = double.Parse(cmbGroundTolerance.Text.Replace(",", "."),CultureInfo.InvariantCulture);
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
@@ -1082,7 +1093,7 @@ namespace LaserScanning
                             double.Parse(txbB.Text.Replace(",", "."), CultureInfo.InvariantCulture), 
                             double.Parse(txbC.Text.Replace(",", "."), CultureInfo.InvariantCulture),
                             Convert.ToDouble(i, CultureInfo.InvariantCulture), ref faParam);
-                        if (faParam < 255 || faParam > 0)
+                        if (faParam <= 255 && faParam >= 0)
                         {
                             newPoint.X = i;
                             // The value is subtracted from the bottom row, so grey 255 lands near
@@ -1095,8 +1106,8 @@ namespace LaserScanning
                             lastPoint = newPoint;
                         }
                     }
-                    axisPen.Dispose();
                 }
+                axisPen.Dispose();
             }
             catch (Exception )
             {
@@ -1110,11 +1121,11 @@ namespace LaserScanning
             // The chosen colour fills entries from From up to, but not including, To.
             if (colorDialog1.ShowDialog(Owner) == DialogResult.OK)
             {
-                // Spinner values serve directly as array indices, so From..To-1 must lie inside
-                // m_ColorInterval.
+                // Spinner values are heights; entry 0 of m_ColorInterval is the rounded-down
+                // minimum height, so height i is entry i - floor(min).
                 for(int i = (int)nudIntervalFrom.Value; i < nudIntervalTo.Value;  i++)
                 {
-                    m_ColorInterval[i] = colorDialog1.Color;
+                    m_ColorInterval[i - (int)Math.Floor(m_minObjectHeightValue)] = colorDialog1.Color;
 
                 }
                 pnlColorInterval.Refresh();
@@ -1146,7 +1157,7 @@ namespace LaserScanning
              // Resets entries From..To-1 to white, using the same index rule as btnColorAdd_Click.
              for(int i = (int)nudIntervalFrom.Value; i < nudIntervalTo.Value;  i++)
                 {
-                    m_ColorInterval[i] = Color.White;
+                    m_ColorInterval[i - (int)Math.Floor(m_minObjectHeightValue)] = Color.White;
 
                 }
                 pnlColorInterval.Refresh();
@@ -1205,15 +1216,16 @@ namespace LaserScanning
                 gfx.DrawLine(axisPen, ForeGroundPoint, ColorIntervalPoint);
                 //Start linjen till min och max
                 ForeGroundPoint.X = 0;
-                // Height times m_PanYScale gives the pixel offset from the bottom. For example, 3
-                // m * 18.3 gives y = 256 - 54.
-                ForeGroundPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_minObjectHeightValue*m_PanYScale);
+                // The height above the rounded-down minimum (the first colour entry) times
+                // m_PanYScale gives the pixel offset from the bottom. For example, 3 m above it *
+                // 18.3 gives y = 256 - 54.
+                ForeGroundPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_minObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
                 NormalFordelningPoint.X = pnlColorInterval.ClientRectangle.Width - 1;
-                NormalFordelningPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_minObjectHeightValue*m_PanYScale);
+                NormalFordelningPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_minObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
                 ColorIntervalPoint.X = 0;
-                ColorIntervalPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
+                ColorIntervalPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_maxObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
                 GroundTolerancePoint.X = pnlColorInterval.ClientRectangle.Width - 1;
-                GroundTolerancePoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
+                GroundTolerancePoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_maxObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
                 axisPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 axisPen.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
                 axisPen.EndCap = System.Drawing.Drawing2D.LineCap.Flat;

@@ -216,5 +216,60 @@ namespace LaserScanning.Tests
             }
             form.Close();
         }
+
+        /// <summary>
+        /// Vegetation 3 to 13 m over the ground everywhere: the object-height dialog shows a
+        /// stored own equation again, reads a pixel size with a decimal comma, and deletes and
+        /// adds a colour over the whole range from 3 to 13 m.
+        /// </summary>
+        [Fact]
+        public void ObjectHeightDialogWorksOverARangeAboveZero()
+        {
+            frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100, 0, 2) + "\n" + Point(c, r, 103 + c % 11, 0, 5));
+            form.m_LaserGRIDTINSettings = new LaserGRIDTINSettings(form.m_LaserData) { CreateBaseGroundGRID = true };
+            form.m_LaserGRIDTINSettings.GRID_Classification[2] = false;
+            form.m_LaserGRIDTINSettings.GRID_Classification[5] = true;
+            form.CreateGRIDTIN();
+            TestSupport.WaitWhileBusy(form);
+            LaserGRID grid = form.m_LaserGRID;
+            Assert.Equal(new[] { 3.0, 13.0 }, new[] { grid.ObjectHeightMin, grid.ObjectHeightMax });
+            ImageSettings settings = form.m_ImageSettings;
+            settings.m_ObjectHeightImageSettingsType = ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS;
+            settings.m_ObjectHeightLinearCofficient = -2;
+            string[] shown = null;
+            Exception error = null;
+            using (new DialogAnswerer().On<frmObjectHeightImageSettings>(dlg =>
+            {
+                shown = new[] { "txbA", "txbB", "txbC" }.Select(b => TestSupport.Find<TextBox>(dlg, b).Text).ToArray();
+                TestSupport.Find<ComboBox>(dlg, "cmbPixelSize").Text = "0,5";
+                TestSupport.Find<RadioButton>(dlg, "rdbInterval").Checked = true;
+                TestSupport.Find<NumericUpDown>(dlg, "nudIntervalTo").Value = 13;   // from 3
+                // The colour dialog is closed with OK as soon as it shows.
+                Timer timer = new Timer { Interval = 30 };
+                timer.Tick += delegate
+                {
+                    Form colourDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                    if (colourDialog != null) { timer.Dispose(); colourDialog.DialogResult = DialogResult.OK; }
+                };
+                try
+                {
+                    TestSupport.Find<Button>(dlg, "btnColorDelete").PerformClick();
+                    timer.Start();
+                    TestSupport.Find<Button>(dlg, "btnColorAdd").PerformClick();
+                    TestSupport.Find<Button>(dlg, "btnOK").PerformClick();
+                }
+                catch (Exception e) { error = e; dlg.Close(); }
+            }))
+                settings.ShowObjectHeightPropertiesForm(grid.ObjectHeightMax, grid.ObjectHeightMin, grid.ObjectHeightNormalFordelning);
+            Assert.Equal(new[] { "0", (-2.0).ToString(), "0" }, shown);
+            Assert.Null(error);
+            Assert.Equal(0.5f, settings.m_ObjectHeightPixelSize);
+            // One colour for each metre from 3 to 13, all of them the one chosen.
+            Color[] colours = settings.m_ObjectHeightColorInterval;
+            Assert.Equal(10, colours.Length);
+            Assert.Single(colours.Select(c => c.ToArgb()).Distinct());
+            Assert.NotEqual(Color.White.ToArgb(), colours[0].ToArgb());
+            form.Close();
+        }
     }
 }
