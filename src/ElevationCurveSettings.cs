@@ -153,6 +153,7 @@ namespace LaserScanning
                     this.m_minCurveLength = dialog.m_minCurveLength;
                     this.m_minGlappDist = dialog.m_minGlappDist;
                 }
+                dialog.Dispose();
 
             }
             else

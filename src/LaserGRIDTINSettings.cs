@@ -317,6 +317,7 @@ namespace LaserScanning
                 m_IntensityMax = frmLaserSettings.m_IntensityMax;
                 m_IntensityMin = frmLaserSettings.m_IntensityMin;
             }
+            frmLaserSettings.Dispose();
         }
     }
 }
