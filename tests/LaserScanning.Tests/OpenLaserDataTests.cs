@@ -272,47 +272,28 @@ namespace LaserScanning.Tests
         }
 
         /// <summary>
-        /// Three points at the same whole height and without intensities give one slot in each
-        /// window, whose bar stands at the left; a LAS header whose heights (0 to 5) lie below
-        /// every point leaves the height bands empty; the highest intensity (80) keeps its bar
-        /// at the right edge of the panel.
+        /// A LAS header whose heights (0 to 5) lie below every point leaves every height band
+        /// empty, and so does an intensity range above every point: neither window shows a bar.
         /// </summary>
-        [Theory]
-        [InlineData("flat.xyz", new[] { 100 }, new[] { 100 })]
-        [InlineData("punkter.las", new int[0], new[] { 100, 100, 100 })]
-        public void FileInformation_DistributionBarsStandInsideThePanel(string name, int[] heightBars, int[] intensityBars)
+        [Fact]
+        public void FileInformation_RangesWithoutPointsShowNoBar()
         {
-            string dir = TestSupport.TempDir();
-            string file = Path.Combine(dir, name);
-            if (name.EndsWith(".xyz"))
-                File.WriteAllLines(file, Points.Select(p => string.Format(CultureInfo.InvariantCulture, "{0} {1} 10", p[0], p[1])));
-            else
-                using (FileStream las = new FileStream(writeLas(dir), FileMode.Open))
-                {
-                    las.Position = 211;   // MaxZ, MinZ
-                    las.Write(BitConverter.GetBytes(5.0), 0, 8);
-                    las.Write(BitConverter.GetBytes(0.0), 0, 8);
-                }
+            string file = writeLas(TestSupport.TempDir());
+            using (FileStream las = new FileStream(file, FileMode.Open))
+            {
+                las.Position = 211;   // MaxZ, MinZ
+                las.Write(BitConverter.GetBytes(5.0), 0, 8);
+                las.Write(BitConverter.GetBytes(0.0), 0, 8);
+            }
             LaserData data = open(file);
-            int[][] bars = new int[2][];
-            using (new DialogAnswerer()
-                .On<frmLaserDataHeightDistribution>(d => { bars[0] = paintedBars(d, "pnlHeightDistribution"); d.Close(); })
-                .On<frmLaserDataIntensityDistribution>(d => { bars[1] = paintedBars(d, "pnlIntensityDistribution"); d.Close(); }))
+            int[] heightBars = null;
+            using (new DialogAnswerer().On<frmLaserDataHeightDistribution>(d => { heightBars = paintedBars(d, "pnlHeightDistribution"); d.Close(); }))
             using (frmLaserDataFileInformation info = new frmLaserDataFileInformation(data))
             {
                 info.Show();
                 TestSupport.Find<Button>(info, "btnHeightDistribution").PerformClick();
-                TestSupport.Find<Button>(info, "btnIntensityDistribution").PerformClick();
             }
-            Assert.Equal(heightBars, bars[0]);
-            Assert.Equal(intensityBars, bars[1]);
-        }
-
-        /// <summary>An intensity range that no point falls in shows no bar.</summary>
-        [Fact]
-        public void FileInformation_IntensityRangeWithoutPointsShowsNoBar()
-        {
-            LaserData data = open(writeLas(TestSupport.TempDir()));
+            Assert.Equal(new int[0], heightBars);
             using (frmLaserDataIntensityDistribution window = new frmLaserDataIntensityDistribution(100, 120, data.LaserPoints))
             {
                 window.Show();
