@@ -247,5 +247,58 @@ namespace LaserScanning.Tests
             // Heights 10.5 to 12.25 give the axis 10 to 13; intensities 50 to 80 have 65 in the middle.
             Assert.Equal(new[] { "10", "13", "50", "65" }, shown);
         }
+
+        /// <summary>
+        /// Paints a distribution window's panel into a bitmap and gives, for each column right of
+        /// the vertical axis (column 0) that shows a bar, its height in percent of the panel's;
+        /// null if the painting fails.
+        /// </summary>
+        private static int[] paintedBars(Form window, string panelName)
+        {
+            Panel panel = TestSupport.Find<Panel>(window, panelName);
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(panel.Width, panel.Height))
+            {
+                try
+                {
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                        window.GetType().GetMethod(panelName + "_Paint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(window, new object[] { panel, new PaintEventArgs(g, panel.ClientRectangle) });
+                }
+                catch (System.Reflection.TargetInvocationException) { return null; }
+                int green = System.Drawing.Color.DarkGreen.ToArgb();
+                return Enumerable.Range(1, bitmap.Width - 1).Select(x => Enumerable.Range(0, bitmap.Height).Count(y => bitmap.GetPixel(x, y).ToArgb() == green))
+                    .Where(n => n > 0).Select(n => 100 * n / bitmap.Height).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// A LAS header whose heights (0 to 5) lie below every point leaves every height band
+        /// empty, and so does an intensity range above every point: neither window shows a bar.
+        /// </summary>
+        [Fact]
+        public void FileInformation_RangesWithoutPointsShowNoBar()
+        {
+            string file = writeLas(TestSupport.TempDir());
+            using (FileStream las = new FileStream(file, FileMode.Open))
+            {
+                las.Position = 211;   // MaxZ, MinZ
+                las.Write(BitConverter.GetBytes(5.0), 0, 8);
+                las.Write(BitConverter.GetBytes(0.0), 0, 8);
+            }
+            LaserData data = open(file);
+            int[] heightBars = null;
+            using (new DialogAnswerer().On<frmLaserDataHeightDistribution>(d => { heightBars = paintedBars(d, "pnlHeightDistribution"); d.Close(); }))
+            using (frmLaserDataFileInformation info = new frmLaserDataFileInformation(data))
+            {
+                info.Show();
+                TestSupport.Find<Button>(info, "btnHeightDistribution").PerformClick();
+            }
+            Assert.Equal(new int[0], heightBars);
+            using (frmLaserDataIntensityDistribution window = new frmLaserDataIntensityDistribution(100, 120, data.LaserPoints))
+            {
+                window.Show();
+                Assert.Equal(new int[0], paintedBars(window, "pnlIntensityDistribution"));
+            }
+        }
     }
 }
