@@ -820,9 +820,10 @@ namespace LaserScanning
             cmbGroundTolerance.Text = m_GroundTolerance.ToString("0.00", CultureInfo.InvariantCulture);
             if (m_ColorInterval == null)
             {
-                // There is one colour per whole-metre step of the rounded range. For min -0.4 and
-                // max 12.3 the length is 13 - (-1) = 14. Every entry starts white.
-                m_ColorInterval = new Color[(int)Math.Ceiling(m_maxObjectHeightValue) - (int)Math.Floor(m_minObjectHeightValue)];
+                // Entry i is the height i metres from 0, as in the image and the histogram, so
+                // there is one colour for every whole metre from 0 to ceil(max): a max of 12.3
+                // gives 14. Every entry starts white.
+                m_ColorInterval = new Color[(int)Math.Ceiling(m_maxObjectHeightValue) + 1];
                 for (int i = m_ColorInterval.GetLowerBound(0); i <= m_ColorInterval.GetUpperBound(0); i++)
                 {
                     m_ColorInterval[i] = Color.FromArgb(255, 255, 255);
@@ -1121,11 +1122,11 @@ namespace LaserScanning
             // The chosen colour fills entries from From up to, but not including, To.
             if (colorDialog1.ShowDialog(Owner) == DialogResult.OK)
             {
-                // Spinner values are heights; entry 0 of m_ColorInterval is the rounded-down
-                // minimum height, so height i is entry i - floor(min).
+                // Spinner values serve directly as array indices, so From..To-1 must lie inside
+                // m_ColorInterval.
                 for(int i = (int)nudIntervalFrom.Value; i < nudIntervalTo.Value;  i++)
                 {
-                    m_ColorInterval[i - (int)Math.Floor(m_minObjectHeightValue)] = colorDialog1.Color;
+                    m_ColorInterval[i] = colorDialog1.Color;
 
                 }
                 pnlColorInterval.Refresh();
@@ -1157,7 +1158,7 @@ namespace LaserScanning
              // Resets entries From..To-1 to white, using the same index rule as btnColorAdd_Click.
              for(int i = (int)nudIntervalFrom.Value; i < nudIntervalTo.Value;  i++)
                 {
-                    m_ColorInterval[i - (int)Math.Floor(m_minObjectHeightValue)] = Color.White;
+                    m_ColorInterval[i] = Color.White;
 
                 }
                 pnlColorInterval.Refresh();
@@ -1216,16 +1217,15 @@ namespace LaserScanning
                 gfx.DrawLine(axisPen, ForeGroundPoint, ColorIntervalPoint);
                 //Start linjen till min och max
                 ForeGroundPoint.X = 0;
-                // The height above the rounded-down minimum (the first colour entry) times
-                // m_PanYScale gives the pixel offset from the bottom. For example, 3 m above it *
-                // 18.3 gives y = 256 - 54.
-                ForeGroundPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_minObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
+                // Height times m_PanYScale gives the pixel offset from the bottom. For example, 3
+                // m * 18.3 gives y = 256 - 54.
+                ForeGroundPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_minObjectHeightValue*m_PanYScale);
                 NormalFordelningPoint.X = pnlColorInterval.ClientRectangle.Width - 1;
-                NormalFordelningPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_minObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
+                NormalFordelningPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_minObjectHeightValue*m_PanYScale);
                 ColorIntervalPoint.X = 0;
-                ColorIntervalPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_maxObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
+                ColorIntervalPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
                 GroundTolerancePoint.X = pnlColorInterval.ClientRectangle.Width - 1;
-                GroundTolerancePoint.Y = pnlColorInterval.ClientRectangle.Height - (int)((m_maxObjectHeightValue - Math.Floor(m_minObjectHeightValue))*m_PanYScale);
+                GroundTolerancePoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
                 axisPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 axisPen.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
                 axisPen.EndCap = System.Drawing.Drawing2D.LineCap.Flat;

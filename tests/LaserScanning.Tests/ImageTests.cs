@@ -276,8 +276,8 @@ namespace LaserScanning.Tests
 
         /// <summary>
         /// Vegetation 3 to 13 m over the ground everywhere: the object-height dialog shows a
-        /// stored own equation again, reads a pixel size with a decimal comma, and deletes and
-        /// adds a colour over the whole range from 3 to 13 m.
+        /// stored own equation again, reads a pixel size with a decimal comma, deletes the colours
+        /// over the whole range from 3 to 13 m and adds one from 3 to 6 m, which the image shows.
         /// </summary>
         [Fact]
         public void ObjectHeightDialogWorksOverARangeAboveZero()
@@ -311,6 +311,7 @@ namespace LaserScanning.Tests
                 try
                 {
                     TestSupport.Find<Button>(dlg, "btnColorDelete").PerformClick();
+                    TestSupport.Find<NumericUpDown>(dlg, "nudIntervalTo").Value = 6;
                     timer.Start();
                     TestSupport.Find<Button>(dlg, "btnColorAdd").PerformClick();
                     TestSupport.Find<Button>(dlg, "btnOK").PerformClick();
@@ -321,11 +322,15 @@ namespace LaserScanning.Tests
             Assert.Equal(new[] { "0", (-2.0).ToString(), "0" }, shown);
             Assert.Null(error);
             Assert.Equal(0.5f, settings.m_ObjectHeightPixelSize);
-            // One colour for each metre from 3 to 13, all of them the one chosen.
+            // One colour for each metre from 0 to 13; the chosen one from 3 up to 6.
             Color[] colours = settings.m_ObjectHeightColorInterval;
-            Assert.Equal(10, colours.Length);
-            Assert.Single(colours.Select(c => c.ToArgb()).Distinct());
-            Assert.NotEqual(Color.White.ToArgb(), colours[0].ToArgb());
+            Assert.Equal(14, colours.Length);
+            Assert.NotEqual(Color.White.ToArgb(), colours[3].ToArgb());
+            Assert.Equal(Enumerable.Range(0, 14).Select(h => h >= 3 && h < 6 ? colours[3].ToArgb() : Color.White.ToArgb()), colours.Select(c => c.ToArgb()));
+            // Pixel column 2 lies between the 4 and 5 m nodes, column 14 between 10 and 11 m.
+            Bitmap bitmap = Create(form, Image.ImageType.ObjectHeightImage);
+            Assert.Equal(colours[3].ToArgb(), bitmap.GetPixel(2, 20).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(14, 20).ToArgb());
             form.Close();
         }
     }
