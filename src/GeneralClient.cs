@@ -29,8 +29,8 @@ namespace LaserScanning {
 			m_CurrentLanguage = languageIn;
 			m_LanguageData = new DataSet(); //language data in dataset
             try {
-                Stream fileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("LaserScanning.OL_LaserLanguage.xml");
-                m_LanguageData.ReadXml(fileStream);
+                using (Stream fileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("LaserScanning.OL_LaserLanguage.xml"))
+                    m_LanguageData.ReadXml(fileStream);
             } catch (Exception e) {
                 CommonFunctions.ShowMessageBox_Error(e.Message, Application + "-" + MethodBase.GetCurrentMethod().Name);
                 m_LanguageData = null;
@@ -85,9 +85,9 @@ namespace LaserScanning {
                             // that ReadXml infers from the XML.
                             text = dv3[0][1].ToString(); // here is text string to be exchanged retrieved from langage document
                         }
-                    } else {
-                        // This fallback calls itself. If "LanguageSupportMissingForSource" is also
-                        // missing under "GeneralClient", the recursion never ends.
+                    } else if (sourceIndex != "LanguageSupportMissingForSource") {
+                        // This fallback calls itself once: if the fallback index is missing too,
+                        // that call gives an empty string instead of calling itself again.
                         text = GetLedText(Application, "GeneralClient", "LanguageSupportMissingForSource", UserLanguage);
                         text += sourceIndex;
                         text += Environment.NewLine + Administrator + " " + Admin_Mail;
