@@ -35,9 +35,9 @@ namespace LaserScanning
             catch (Exception exception)
             {
                 // Any startup failure, including a bad target directory, is shown in full and then
-                // ends the process with exit code 0.
+                // ends the process with exit code 1.
                 CommonFunctions.ShowMessageBox_Error(exception.ToString(), GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
 
