@@ -110,22 +110,24 @@ namespace LaserScanning
             int currentPointRecordIdx = 0;
             int percent = 0;
             // The header count is unsigned; counts above int.MaxValue wrap to a negative total,
-            // and the progress line below then reports a negative percent.
+            // and then no record is read.
             int TotalRec = (int) this.m_FileHeader.NumberOfPointRecords;
             int RecLength = this.m_FileHeader.PointDataRecordLength;
             string msg;
             this.PointDataRecords.Clear();
 
             // Read LAS file records
-            while (true)
+            while (currentPointRecordIdx < TotalRec)
             {
-                // The loop has no record-count bound. It ends only when a read throws an
-                // IOException, and EndOfStreamException is one, so every record up to the end of
-                // the stream is read, including any trailing bytes past the header count.
+                // The header's count bounds the loop, so trailing bytes past the last record are
+                // not read as points.
                 try
                 {
                     // Read LAS file records
                     LASPointDataRecordFormat1 record = ReadLASFileRecord(stream);
+                    // A record longer than the 28 bytes read carries extra bytes: skip them.
+                    if (RecLength > LASPointDataRecordFormat1.POINT_DATA_RECORD_LENGTH)
+                        stream.Seek(RecLength - LASPointDataRecordFormat1.POINT_DATA_RECORD_LENGTH, SeekOrigin.Current);
 
                     // Shall we load directly to LaserData
                     if (m_ReadDirectToLaserData)
@@ -175,17 +177,15 @@ namespace LaserScanning
                 }
                 catch (System.IO.IOException)
                 {
-                    // Any IOException ends reading, including the FileLoadException family is not
-                    // caught here because it is thrown before the loop. A read failure mid-file is
-                    // treated like end of file.
-                    break;
+                    // A read failure before the header's count is reached (a truncated file or a
+                    // disk error) ends reading with the error, which the caller shows; the ready
+                    // message below is then not posted.
+                    throw;
                 }
             }
 
             // CleanUp and exit
-            msg = GeneralClient.GetLedText(GeneralClient.Application, "LASFile", "Read_Ready", GeneralClient.UserLanguage) + this.PointDataRecords.Count;
-            // The reported count is of PointDataRecords, which stays empty when points go straight
-            // into the laser point list.
+            msg = GeneralClient.GetLedText(GeneralClient.Application, "LASFile", "Read_Ready", GeneralClient.UserLanguage) + currentPointRecordIdx;
             m_form.Invoke(m_form.m_DelegateAddString, msg);
             // The finished delegate is only posted on normal completion, not after a cancel.
             m_form.Invoke(m_form.m_DelegateThreadFinished, null);
@@ -260,8 +260,8 @@ namespace LaserScanning
             m_FileHeader.OffsetToPointData = ReadUInt32_LE(stream);
             m_FileHeader.NumberOfVariableLengthRecords = ReadUInt32_LE(stream);
             m_FileHeader.PointDataFormatID = ReadByte(stream);
-            // The record length is stored but records are always read as the fixed 28-byte format
-            // 1 layout. A file with padded records would misalign every record after the first.
+            // Records are read in the 28-byte format 1 layout; ReadLASPoints skips any bytes a
+            // longer record length adds.
             m_FileHeader.PointDataRecordLength = ReadUInt16_LE(stream);
             m_FileHeader.NumberOfPointRecords = ReadUInt32_LE(stream);
             m_FileHeader.NumberOfPointsByReturn = ReadUInt32Array_LE(stream, 5);

@@ -189,8 +189,9 @@ namespace LaserScanning {
 			m_LaserFileInfo = new FileInfo (filename);
             string ledText;
 
-			// The extension test is case sensitive, so ".SHP" or ".LAS" matches no branch.
-			if (m_LaserFileInfo.Extension == ".shp") {
+			// The extension is compared in lower case, so ".SHP" or ".LAS" match their branches.
+			string extension = m_LaserFileInfo.Extension.ToLowerInvariant();
+			if (extension == ".shp") {
 				m_LaserFileType = FileType.Shapefile;
 				ShapeFile shapeFile = new ShapeFile (m_EventStop, m_EventStopped, m_form);
                 ledText = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Read_Shape_Fields", GeneralClient.UserLanguage);
@@ -208,9 +209,10 @@ namespace LaserScanning {
 					calcCoordMaxMin ();
 					this.NumberOfLaserPoints = m_LaserPoints.Count;
 				}
+				shapeFileColumnNames.Dispose ();
 			}
 			
-			if (m_LaserFileInfo.Extension == ".las") {
+			if (extension == ".las") {
 				try {
 					m_LaserFileType = FileType.LASfile;
 					LASFile lasFile = new LASFile (m_EventStop, m_EventStopped, m_form);
@@ -236,15 +238,17 @@ namespace LaserScanning {
 					calcIntensityMaxMin ();
 				}
 				catch (IOException ioe) {
-					// On an IO error the finished signal is raised here and the method returns.
-					// The common finished signal at the end is therefore not reached.
+					// On an IO error the points read so far are dropped, the finished signal is
+					// raised here and the method returns. The common finished signal at the end is
+					// therefore not reached.
+					m_LaserPoints.Clear ();
 					CommonFunctions.ShowMessageBox_Error (ioe.Message);
 					m_form.Invoke (m_form.m_DelegateThreadFinished, null);
 					return;
 				}
 			}
 
-			if (m_LaserFileInfo.Extension == ".txt" || m_LaserFileInfo.Extension == ".xyz") {
+			if (extension == ".txt" || extension == ".xyz") {
 				bool isIntensityValuePresent = false;
 				m_LaserFileType = FileType.Textfile;
 				TextFile textFile = new TextFile (m_EventStop, m_EventStopped, m_form);
@@ -255,18 +259,18 @@ namespace LaserScanning {
 				this.CoordinateSystem = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Unknown_Coord_Sys", GeneralClient.UserLanguage);
 				this.HeightSystem = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Unknown_Height_Sys", GeneralClient.UserLanguage);
 				// Intensity, class and return data are all marked present only when the text
-				// reader found an intensity column. A text file with only XYZ leaves all four
-				// flags unchanged.
+				// reader found an intensity column. A text file with only XYZ clears all four
+				// flags, which an earlier file may have set.
+				this.IsIntensityValuePresent = isIntensityValuePresent;
+				this.IsClassificationValuePresent = isIntensityValuePresent;
+				this.IsReturnNumberValuePresent = isIntensityValuePresent;
+				this.IsNumerOfReturnsValuePresent = isIntensityValuePresent;
 				if (isIntensityValuePresent) {
-					this.IsIntensityValuePresent = true;
 					this.calcIntensityMaxMin ();
-					this.IsClassificationValuePresent = true;
-					this.IsReturnNumberValuePresent = true;
-					this.IsNumerOfReturnsValuePresent = true;
 				}
 			}
 
-			if (m_LaserFileInfo.Extension == ".itf") {
+			if (extension == ".itf") {
 				m_LaserFileType = FileType.TINfile;
 				TINfile tinFile = new TINfile (m_EventStop, m_EventStopped, m_form);
 				tinFile.ReadInFileToLaserData (filename, ref m_LaserPoints);
@@ -274,7 +278,7 @@ namespace LaserScanning {
 				calcCoordMaxMin ();
 			}
 
-			if (m_LaserFileInfo.Extension == ".grd" || m_LaserFileInfo.Extension == ".asc") {
+			if (extension == ".grd" || extension == ".asc") {
 				m_LaserFileType = FileType.ESRI_AscII_Grid;
 				ESRI_GRIDFile grdFile = new ESRI_GRIDFile(m_EventStop, m_EventStopped, m_form);
 				grdFile.ReadInFileToLaserData(filename, ref m_LaserPoints);

@@ -120,8 +120,8 @@ namespace LaserScanning
 			m_LineLength = 29;
 			try	
 				{
-				System.IO.StreamReader streamReader = new System.IO.StreamReader(fileName);
-				ReadPoints(streamReader, ref laserPoints, ref isExtendedWithLAS, ref numberOfClassifications, ref numberOfFirstReturns, ref numberOfLastReturns);
+				using (System.IO.StreamReader streamReader = new System.IO.StreamReader(fileName))
+					ReadPoints(streamReader, ref laserPoints, ref isExtendedWithLAS, ref numberOfClassifications, ref numberOfFirstReturns, ref numberOfLastReturns);
 				}
 			catch (Exception Ax)
 				{
@@ -130,9 +130,8 @@ namespace LaserScanning
 			finally
 				{ }
 
-			// This reports the TextPoints count, which stays zero when reading directly into the
-			// laser points.
-			str = GeneralClient.GetLedText(GeneralClient.Application, "TextFile", "Read_Ready", GeneralClient.UserLanguage) + m_TextPoints.Count;
+			// This reports the count of the list the points were read into.
+			str = GeneralClient.GetLedText(GeneralClient.Application, "TextFile", "Read_Ready", GeneralClient.UserLanguage) + (m_ReadDirectToLaserData ? laserPoints.Count : m_TextPoints.Count);
 			m_form.Invoke(m_form.m_DelegateAddString, str);
 			
 			// The finished callback fires even after a parse failure or a stop request.
@@ -155,9 +154,9 @@ namespace LaserScanning
 				{
 				if (line == "") continue;
 
-				// A line that fails to parse still yields a point with whatever fields were set
-				// before the failure, and it is added like any other.
+				// A line that fails to parse gives no point and is skipped.
 				TextPoint tlp = parseTextPoint(line, ref isExtendedWithLAS);
+				if (tlp == null) continue;
 
 
 				if (m_ReadDirectToLaserData)
@@ -334,7 +333,7 @@ namespace LaserScanning
 			catch (Exception Ax)
 				{
 				CommonFunctions.ShowMessageBox_Error("Error when parsing textfile", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-				return textlaserPoint;
+				return null;
 				}
 			}
 

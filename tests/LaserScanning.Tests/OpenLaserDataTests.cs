@@ -49,30 +49,34 @@ namespace LaserScanning.Tests
             Assert.Equal(new uint[] { 2, 1, 0, 0, 0 }, data.NumberOfReturns);
         }
 
-        private static string writeLas(string dir)
+        /// <summary>Records of 28 bytes and any extra bytes a longer record length adds.</summary>
+        private static string writeLas(string dir, string name = "punkter.las", int extraBytes = 0)
         {
-            string file = Path.Combine(dir, "punkter.las");
+            string file = Path.Combine(dir, name);
             using (BinaryWriter w = new BinaryWriter(File.Create(file)))
             {
                 w.Write(Encoding.ASCII.GetBytes("LASF")); w.Write(new byte[20]);
                 w.Write((byte)1); w.Write((byte)2); w.Write(new byte[64]); w.Write((short)1); w.Write((short)2020);
-                w.Write((short)227); w.Write(227); w.Write(0); w.Write((byte)1); w.Write((short)28); w.Write(Points.Length);
+                w.Write((short)227); w.Write(227); w.Write(0); w.Write((byte)1); w.Write((short)(28 + extraBytes)); w.Write(Points.Length);
                 for (int r = 1; r <= 5; r++) w.Write(Points.Count(p => p[4] == r));
                 foreach (double v in new[] { 0.01, 0.01, 0.01, 0, 0, 0 }) w.Write(v);
                 for (int i = 0; i < 3; i++) { w.Write(Points.Max(p => p[i])); w.Write(Points.Min(p => p[i])); }
                 foreach (double[] p in Points)
                 {
                     w.Write((int)Math.Round(p[0] * 100)); w.Write((int)Math.Round(p[1] * 100)); w.Write((int)Math.Round(p[2] * 100));
-                    w.Write((ushort)p[3]); w.Write((byte)((int)p[4] | (int)p[5] << 3)); w.Write((byte)p[6]); w.Write(new byte[12]);
+                    w.Write((ushort)p[3]); w.Write((byte)((int)p[4] | (int)p[5] << 3)); w.Write((byte)p[6]); w.Write(new byte[12 + extraBytes]);
                 }
             }
             return file;
         }
 
-        [Fact]
-        public void Las_ReadsPointsClassesAndReturns()
+        [Theory]
+        [InlineData("punkter.las", 0)]
+        [InlineData("punkter.las", 6)]
+        [InlineData("PUNKTER.LAS", 0)]
+        public void Las_ReadsPointsClassesAndReturns(string name, int extraBytes)
         {
-            LaserData data = open(writeLas(TestSupport.TempDir()));
+            LaserData data = open(writeLas(TestSupport.TempDir(), name, extraBytes));
             assertCountAndExtent(data);
             assertClassesAndReturns(data);
             Assert.Equal(new[] { 50, 80 }, new[] { data.IntensityMin, data.IntensityMax });
@@ -204,12 +208,15 @@ namespace LaserScanning.Tests
         [Theory]
         [InlineData("fel.shp", "Invalid FileCode encountered. Expecting 9994.")]
         [InlineData("fel.asc", "Error in filehead")]
+        [InlineData("fel.xyz", "Error when parsing textfile")]
         public void BrokenFile_EndsWithItsOwnMessage_AndTheWindowStaysUsable(string name, string message)
         {
             string dir = TestSupport.TempDir();
             string file = Path.Combine(dir, name);
             if (name.EndsWith(".shp"))
                 writeShp(file, 9995);   // and no .dbf: the column dialog gets no list
+            else if (name.EndsWith(".xyz"))
+                File.WriteAllText(file, "1000 2000 10.5 \n");  // the trailing space makes a fourth, empty field
             else
                 File.WriteAllText(file, "ncols 3\nnrows 2\nxllcorner 100\nyllcorner 200\nNODATA_value -9999\n1 2 3\n4 5 6\n");
             string good = Path.Combine(dir, "bra.xyz");
