@@ -305,12 +305,15 @@ namespace LaserScanning
 
             //Coordinates
             int xAsInt = ReadInt32_LE(stream);
+            point.X = xAsInt;
             point.Xcoord = point.GetRealCoordinate(xAsInt, this.m_FileHeader.XScaleFactor, this.m_FileHeader.XOffset);
 
             int yAsInt = ReadInt32_LE(stream);
+            point.Y = yAsInt;
             point.Ycoord = point.GetRealCoordinate(yAsInt, this.m_FileHeader.YScaleFactor, this.m_FileHeader.YOffset);
 
             int zAsInt = ReadInt32_LE(stream);
+            point.Z = zAsInt;
             point.Zcoord = point.GetRealCoordinate(zAsInt, this.m_FileHeader.ZScaleFactor, this.m_FileHeader.ZOffset);
 
             //Intesity
@@ -433,8 +436,8 @@ namespace LaserScanning
         }
 
         /// <summary>
-        /// IOExceptions from header or record writing are swallowed, so a failed disk write gives
-        /// no error to the caller and the file may be truncated.
+        /// IOExceptions from header or record writing reach the caller, so a failed disk write
+        /// is not reported as saved.
         /// </summary>
         public void WriteLAS(Stream stream, LASFileHeader m_FileHeader, Collection<LASPointDataRecordFormat1> records)
         {
@@ -445,6 +448,7 @@ namespace LaserScanning
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
 
             try
@@ -453,6 +457,7 @@ namespace LaserScanning
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
         }
 
@@ -548,8 +553,8 @@ namespace LaserScanning
                 if ((currentPointRecordIdx % 10000) == 0)
                 {
                     // Runs only once 10000 records are written, so TotalRecords is never zero
-                    // here. The multiply is in int and overflows above about 21 million records.
-                    percent = (100 * currentPointRecordIdx) / TotalRecords;
+                    // here. The multiply is done in long so it cannot overflow int.
+                    percent = (int)((100L * currentPointRecordIdx) / TotalRecords);
                     msg = GeneralClient.GetLedText(GeneralClient.Application, "LASFile", "Write_Point", GeneralClient.UserLanguage) + percent.ToString() + "%";
                     this.m_form.Invoke(this.m_form.m_DelegateAddString, msg);
                     Thread.Sleep(1);    // Give other threads a chance to run

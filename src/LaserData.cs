@@ -295,14 +295,15 @@ namespace LaserScanning {
 
 		public void WriteOutFile (string filename, LaserGRID laserGRID, Delaunay delaunay) {
 			FileInfo fileInfo = new FileInfo (filename);
-			if (fileInfo.Extension == ".itf") {
+			string extension = fileInfo.Extension.ToLowerInvariant();
+			if (extension == ".itf") {
 				if (delaunay != null) {
 					m_LaserFileType = FileType.TINfile;
 					TINfile tinFile = new TINfile (m_EventStop, m_EventStopped, m_form);
 					tinFile.Write (filename, this.m_LaserPoints, delaunay);
 				}
 			}
-			if (fileInfo.Extension == ".grd" || fileInfo.Extension == ".asc") {
+			if (extension == ".grd" || extension == ".asc") {
 				if (laserGRID != null) {
 					m_LaserFileType = FileType.ESRI_AscII_Grid;
 					ESRI_GRIDFile gridFile = new ESRI_GRIDFile (m_EventStop, m_EventStopped, m_form);
@@ -320,23 +321,24 @@ namespace LaserScanning {
 			laserPoints = sortOutLaserPoints (this.m_LaserPoints, saveLaserFileSettings);
 			if (laserPoints.Count > 0) {
 				FileInfo fileInfo = new FileInfo (filename);
-				if (fileInfo.Extension == ".shp") {
+				string extension = fileInfo.Extension.ToLowerInvariant();
+				if (extension == ".shp") {
 					CommonFunctions.ShowMessageBox_Information ("Sorry - function not ready", "LaserData");
 				}
-				if (fileInfo.Extension == ".las") {
+				if (extension == ".las") {
 					m_LaserFileType = FileType.LASfile;
 					LASFile lasFile = new LASFile (m_EventStop, m_EventStopped, m_form);
 					lasFile.Write (filename, laserPoints);
 				}
-				if (fileInfo.Extension == ".txt" || fileInfo.Extension == ".xyz") {
+				if (extension == ".txt" || extension == ".xyz") {
 					m_LaserFileType = FileType.Textfile;
 					TextFile textFile = new TextFile (m_EventStop, m_EventStopped, m_form);
 					textFile.WriteOutFile (filename, laserPoints);
 				}
-				if (fileInfo.Extension == ".itf") {
+				if (extension == ".itf") {
 					CommonFunctions.ShowMessageBox_Information ("Sorry - function not ready", "LaserData");
 				}
-				if (fileInfo.Extension == ".ocd") {
+				if (extension == ".ocd") {
 					CommonFunctions.ShowMessageBox_Information ("Sorry - function not ready", "LaserData");
 				}
 			} else {

@@ -236,12 +236,13 @@ namespace LaserScanning
 			{
 			try	
 				{
-				System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileName);
-				WritePoints(streamWriter);
+				using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileName))
+					WritePoints(streamWriter);
 				}
 			catch (Exception Ax)
 				{
-				CommonFunctions.ShowMessageBox_Error("Error when try to write to textfile", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
+				// Goes on to the worker's error message, so Write posts no ready message.
+				throw new ApplicationException("Error when try to write to textfile", Ax);
 				}
 			finally
 				{ }

@@ -19,7 +19,7 @@ namespace LaserScanning.Tests
 
         /// <summary>
         /// Arkiv → Spara laserdata: the dialog keeps its defaults (ground, last returns) and gets a
-        /// smaller box; the saved .las and .txt hold exactly the two points that pass.
+        /// smaller box; the saved .las, .txt and .XYZ hold exactly the two points that pass.
         /// </summary>
         [Fact]
         public void SavedFilteredDataOpensAgainWithThePointsThatPass()
@@ -51,7 +51,7 @@ namespace LaserScanning.Tests
                     settings.ShowSaveLaserFileSettingsForm();
                 Assert.True(settings.IsOK);
 
-                string[] files = { Path.Combine(dir, "mark.las"), Path.Combine(dir, "mark.txt") };
+                string[] files = { Path.Combine(dir, "mark.las"), Path.Combine(dir, "mark.txt"), Path.Combine(dir, "MARK.XYZ") };
                 foreach (string file in files)
                 {
                     form.SaveLaserData(file, settings);
@@ -64,6 +64,80 @@ namespace LaserScanning.Tests
                     Assert.Equal(pass, form.m_LaserData.LaserPoints.Select(format).ToArray());
                     Assert.Equal(2, form.m_LaserData.NumberOfLaserPoints);
                 }
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Saving onto a full disk (a link to /dev/full) shows the error, and no line says the
+        /// file is saved.
+        /// </summary>
+        [Fact]
+        public void SaveOntoAFullDiskShowsTheErrorAndNotSaved()
+        {
+            string dir = TestSupport.TempDir();
+            string source = Path.Combine(dir, "punkter.xyz");
+            File.WriteAllLines(source, Enumerable.Range(0, 300).Select(i => string.Format("{0} {1} 100.5", 1000 + i % 20, 2000 + i / 20)).ToArray());
+            frmMain form = TestSupport.OpenMainWindow();
+            try
+            {
+                form.OpenLaserData(source);
+                TestSupport.WaitWhileBusy(form);
+                SaveLaserFileSettings settings = new SaveLaserFileSettings(form.m_LaserData);
+                ListBox progress = TestSupport.Find<ListBox>(form, "lstProgress");
+                foreach (string name in new[] { "full.las", "full.txt" })
+                {
+                    string file = Path.Combine(dir, name);
+                    System.Diagnostics.Process.Start("ln", "-s /dev/full " + file).WaitForExit();
+                    using (DialogAnswerer answerer = new DialogAnswerer())
+                    {
+                        form.SaveLaserData(file, settings);
+                        TestSupport.WaitWhileBusy(form);
+                        Assert.Single(answerer.Messages);
+                    }
+                    Assert.DoesNotContain(progress.Items.Cast<string>(), line => line.Contains("sparad"));
+                }
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// A LAS file read as it stands (not into LaserData) and written back with Write(fileName)
+        /// keeps its coordinates.
+        /// </summary>
+        [Fact]
+        public void LasFileReadAndWrittenBackKeepsItsCoordinates()
+        {
+            string dir = TestSupport.TempDir();
+            string source = Path.Combine(dir, "punkter.txt");
+            File.WriteAllLines(source, new[] { "1000.05 2000.50 100.10 50 1 1 2", "1001.50 2001.50 99.50 40 2 2 2" });
+            string saved = Path.Combine(dir, "punkter.las"), copy = Path.Combine(dir, "kopia.las");
+            frmMain form = TestSupport.OpenMainWindow();
+            try
+            {
+                form.OpenLaserData(source);
+                TestSupport.WaitWhileBusy(form);
+                SaveLaserFileSettings settings = new SaveLaserFileSettings(form.m_LaserData);
+                settings.ReturnNumbers = new[] { false, false, true };
+                form.SaveLaserData(saved, settings);
+                TestSupport.WaitWhileBusy(form);
+
+                LASFile lasFile = new LASFile(new ManualResetEvent(false), new ManualResetEvent(false), form);
+                System.Collections.ObjectModel.Collection<LaserPoint> none = null;
+                int[] classes = new int[14];
+                int first = 0, last = 0;
+                lasFile.Read(saved, ref none, ref classes, ref first, ref last);
+                lasFile.Write(copy);
+
+                form.OpenLaserData(copy);
+                TestSupport.WaitWhileBusy(form);
+                Assert.Equal(File.ReadAllLines(source), form.m_LaserData.LaserPoints.Select(format).ToArray());
             }
             finally
             {
