@@ -116,6 +116,7 @@ namespace LaserScanning {
                 m_LaserPointPixelSize = frm.m_PixelSize;
                 m_LaserPointColors = frm.m_LaserPointColors;
             }       
+            frm.Dispose();
 
         }
 
@@ -139,6 +140,7 @@ namespace LaserScanning {
                 m_IntensityConstantTerm = frm.m_ConstantTerm;
                 m_IntensityNoDataValue = frm.m_NoDataValue;
             }
+            frm.Dispose();
         }
 
         public void ShowSlopePropertiesForm() {
@@ -156,6 +158,7 @@ namespace LaserScanning {
                 m_SlopeLinearCofficient = frm.m_LinearCofficient;
                 m_SlopeConstantTerm = frm.m_ConstantTerm;
             }
+            frm.Dispose();
         }
 
         public void ShowReliefPropertiesForm() {
@@ -169,6 +172,7 @@ namespace LaserScanning {
                 m_ReliefLightAngle = frm.m_ReliefLightAngle;
                 m_ReliefLightDirection = frm.m_ReliefLightDirection;
             }
+            frm.Dispose();
         }
 
         public void ShowObjectHeightPropertiesForm(double maxObjectHeight, double minObjectHeight,int[] objektHeightNormalFordelning) {
@@ -200,6 +204,7 @@ namespace LaserScanning {
                 m_ObjectHeightNoDataColor = frm.m_NoDataColor;
                 m_ObjectHeightSettingType = frm.m_ObjectHeightSettingType;
             }
+            frm.Dispose();
         }
         #endregion
     }

@@ -96,7 +96,9 @@ namespace LaserScanning
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            m_PixelSize = Convert.ToSingle(cmbPixelSize.Text, CultureInfo.InvariantCulture);
+            // A comma is read as the decimal point; text that is not a number leaves the previous size.
+            if (CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
+                m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."), CultureInfo.InvariantCulture);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -237,13 +237,16 @@ namespace LaserScanning.Tests
         }
 
         /// <summary>
-        /// The intensity and the slope dialog show a stored own equation again, read a pixel size
-        /// with a decimal comma, and keep the size when the text is no number.
+        /// The image settings dialogs read a pixel size with a decimal comma and keep the size
+        /// when the text is no number; the intensity and the slope dialog show a stored own
+        /// equation again.
         /// </summary>
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void IntensityAndSlopeDialogsShowTheOwnEquationAndReadTheirPixelSize(bool intensity)
+        [InlineData(Image.ImageType.IntenseImage)]
+        [InlineData(Image.ImageType.SlopeImage)]
+        [InlineData(Image.ImageType.ReliefImage)]
+        [InlineData(Image.ImageType.PointClassImage)]
+        public void ImageSettingsDialogsReadTheirPixelSizeAndShowTheOwnEquation(Image.ImageType type)
         {
             frmMain form = OpenData(TestSupport.TempDir(), (c, r) => Point(c, r, 100, 10 + 5 * c, 2));
             ImageSettings s = form.m_ImageSettings;
@@ -251,25 +254,37 @@ namespace LaserScanning.Tests
             s.m_IntensityQuadricCofficient = s.m_SlopeQuadricCofficient = 0.5;
             s.m_IntensityLinearCofficient = s.m_SlopeLinearCofficient = -2;
             s.m_IntensityConstantTerm = s.m_SlopeConstantTerm = 200;
+            bool equation = type == Image.ImageType.IntenseImage || type == Image.ImageType.SlopeImage;
             foreach (string pixelSize in new[] { "1,5", "ett" })
             {
                 string[] shown = null;
                 Exception error = null;
                 Action<Form> answer = dlg =>
                 {
-                    shown = new[] { "txbA", "txbB", "txbC" }.Select(b => TestSupport.Find<TextBox>(dlg, b).Text).ToArray();
+                    if (equation)
+                        shown = new[] { "txbA", "txbB", "txbC" }.Select(b => TestSupport.Find<TextBox>(dlg, b).Text).ToArray();
                     TestSupport.Find<ComboBox>(dlg, "cmbPixelSize").Text = pixelSize;
                     try { TestSupport.Find<Button>(dlg, "btnOK").PerformClick(); }
                     catch (Exception e) { error = e; dlg.Close(); }
                 };
-                using (new DialogAnswerer().On<frmIntensityImageSettings>(answer).On<frmSlopeImageSettings>(answer))
-                    if (intensity)
+                using (new DialogAnswerer().On<frmIntensityImageSettings>(answer).On<frmSlopeImageSettings>(answer)
+                    .On<frmReliefImageSettings>(answer).On<frmLaserPointImageSettings>(answer))
+                {
+                    if (type == Image.ImageType.IntenseImage)
                         s.ShowIntensityPropertiesForm(form.m_LaserData.IntensityMax, form.m_LaserData.IntensityMin);
-                    else
+                    else if (type == Image.ImageType.SlopeImage)
                         s.ShowSlopePropertiesForm();
-                Assert.Equal(new[] { 0.5.ToString(), (-2.0).ToString(), "200" }, shown);
+                    else if (type == Image.ImageType.ReliefImage)
+                        s.ShowReliefPropertiesForm();
+                    else
+                        s.ShowLaserPointPropertiesForm();
+                }
+                if (equation)
+                    Assert.Equal(new[] { 0.5.ToString(), (-2.0).ToString(), "200" }, shown);
                 Assert.Null(error);
-                Assert.Equal(1.5f, intensity ? s.m_IntensityPixelSize : s.m_SlopePixelSize);
+                float size = type == Image.ImageType.IntenseImage ? s.m_IntensityPixelSize : type == Image.ImageType.SlopeImage ? s.m_SlopePixelSize
+                    : type == Image.ImageType.ReliefImage ? s.m_ReliefPixelSize : s.m_LaserPointPixelSize;
+                Assert.Equal(1.5f, size);
             }
             form.Close();
         }
