@@ -738,14 +738,10 @@ namespace LaserScanning
             // create OCAD file...
             string filePath = OCAD_DIR_PATH + OCAD_FILE_NAME;
             string path = Path.Combine(GeneralClient.TargetDir, filePath);
-            try
-            {
-                File.Copy(path, fileName, true);
-                m_FileName = fileName;
-            }
-            catch (IOException)
-            {
-            }
+            // A copy that fails (target locked, folder missing) ends the write here, so nothing is
+            // written into the template the header was read from.
+            File.Copy(path, fileName, true);
+            m_FileName = fileName;
             // Fixed map scale written into the setup and used for every coordinate conversion
             // below. The same value must be used for both, or the stored coordinates and the setup
             // disagree.
@@ -792,8 +788,10 @@ namespace LaserScanning
                             ocadObjectList.Add(ocad);
                         }
                     }
-                    // The remainder after the last cut always becomes one more object. When the
-                    // point count is an exact multiple of 2000, that object has zero points.
+                    // The remainder after the last cut becomes one more object. When the point
+                    // count is an exact multiple of 2000, there is no remainder and no object.
+                    if (curveList.Count == 0)
+                        continue;
                     OCADObject67 ocadObject = new OCADObject67();
                     ocadObject.Sym = (short)elevationSettings.GetOCADCode((float)curve.zValue);
                     ocadObject.Otp = 2;
@@ -815,20 +813,12 @@ namespace LaserScanning
                 // 6148 bytes per version 6 to 8 index block. For example, 2 blocks reserve 12296
                 // bytes.
                 int numberOfBytesNeeded = numberOfObjectIndexBlocksNeeded * 6148;
-                int ocadObjectIndexBlockOffset;
-                int ocadObjectOffset;
-                if (FileHeader.ObjectIndexBlk == 0)
-                {
-                    ocadObjectIndexBlockOffset = (int)this.OrgFileLength;
-                    // The objects are laid out immediately after the reserved index blocks, so
-                    // each object Pos equals that start plus the lengths of all earlier objects.
-                    ocadObjectOffset = (int)this.OrgFileLength + numberOfBytesNeeded;
-                }
-                else
-                {
-                    ocadObjectIndexBlockOffset = FileHeader.ObjectIndexBlk;
-                    ocadObjectOffset = FileHeader.ObjectIndexBlk + numberOfBytesNeeded;
-                }
+                // WriteOCADObjectIndexBlock writes the new blocks at the original end of file, also
+                // when the file already has an index chain. The objects are laid out immediately
+                // after them, so each object Pos equals that start plus the lengths of all earlier
+                // objects.
+                int ocadObjectIndexBlockOffset = (int)this.OrgFileLength;
+                int ocadObjectOffset = (int)this.OrgFileLength + numberOfBytesNeeded;
                 int objectOffset = ocadObjectOffset;
                 int counter = 0;
                 List<OCADObjectIndexBlock678> ocadObjectIndexBlocks = new List<OCADObjectIndexBlock678>();
@@ -1030,57 +1020,25 @@ namespace LaserScanning
             CommonFunctions.InvokeFinished(m_form, m_form.m_DelegateThreadFinished);
         }
         /// <summary>
-        /// The index blocks are written before the objects. Each step catches IOException on its
-        /// own, so a failure in the first step does not stop the second.
+        /// The index blocks are written before the objects. An IOException in either step reaches
+        /// the caller, so a half-written file is not reported as saved.
         /// </summary>
         public void Write(Stream stream, List<OCADObject67> ocadObjectList,List<OCADObjectIndexBlock678> ocadObjectIndexBlockList)
         {
-            // Try write....
-            try
-            {
-                WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
-            }
-            catch (IOException)
-            {
-
-            }
-            // Try write...
-            try
-            {
-                WriteOCADObject(stream, ocadObjectList);
-            }
-            catch (IOException)
-            {
-
-            }
+            WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
+            WriteOCADObject(stream, ocadObjectList);
         }
 
         public void Write(Stream stream, List<OCADObject> ocadObjectList, List<OCADObjectIndexBlock> ocadObjectIndexBlockList)
         {
-            // Try write....
-            try
-            {
-                WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
-            }
-            catch(IOException)
-            {
-
-            }
-            // Try write...
-            try
-            {
-	            WriteOCADObject(stream, ocadObjectList);
-            }
-            catch(IOException)
-            {  
-
-            }
+            WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
+            WriteOCADObject(stream, ocadObjectList);
         }
         /// <summary>
-        /// When the file already has an index chain, it is walked assuming its blocks lie back to
-        /// back at the 6148-byte stride, until a zero next pointer or one beyond the original
-        /// length is found. Without a chain, the header field at byte 12 is set to point at the
-        /// original end of file. Either way the new blocks are then written from the original end.
+        /// When the file already has an index chain, its next pointers are followed until a zero
+        /// next pointer or one beyond the original length is found, and a zero one is set to the
+        /// original end of file. Without a chain, the header field at byte 12 is set to point
+        /// there. Either way the new blocks are then written from the original end.
         /// </summary>
         public void WriteOCADObjectIndexBlock(Stream stream, List<OCADObjectIndexBlock678> ocadObjectIndexBlockList)
         {
@@ -1088,17 +1046,18 @@ namespace LaserScanning
             {
                 stream.Seek(FileHeader.ObjectIndexBlk, SeekOrigin.Begin);
                 int currentNextObjectIndexBlock = ReadInt32_LE(stream);
-                int i = 0;
                 while (currentNextObjectIndexBlock != 0 && !(currentNextObjectIndexBlock > m_OrgFileLength))
                 {
-                    i++;
-                    // The stride must equal the block size of this version, or the seek lands
-                    // inside a block.
-                    stream.Seek(FileHeader.ObjectIndexBlk + (i * 6148), SeekOrigin.Begin);
+                    // The blocks need not lie back to back, so the chain is followed.
+                    stream.Seek(currentNextObjectIndexBlock, SeekOrigin.Begin);
                     currentNextObjectIndexBlock = ReadInt32_LE(stream);
                 }
                 if (!(currentNextObjectIndexBlock > OrgFileLength))
+                {
+                    // Back to the next pointer just read, so the last block links to the new ones.
+                    stream.Seek(-4, SeekOrigin.Current);
                     WriteInt32_LE(stream, (int)OrgFileLength);
+                }
                 else
                     CommonFunctions.ShowMessageBox_Error("Corrupt OCAD file (or insufficient programming ;-)).", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
@@ -1118,7 +1077,7 @@ namespace LaserScanning
             }
         }
         /// <summary>
-        /// The version 9 and 10 counterpart of the method above, using the 10244-byte block stride.
+        /// The version 9 and 10 counterpart of the method above, for its 10244-byte blocks.
         /// </summary>
         public void WriteOCADObjectIndexBlock(Stream stream, List<OCADObjectIndexBlock> ocadObjectIndexBlockList)
         {
@@ -1126,11 +1085,9 @@ namespace LaserScanning
             {
                 stream.Seek(FileHeader.ObjectIndexBlk, SeekOrigin.Begin);
                 int currentNextObjectIndexBlock = ReadInt32_LE(stream);
-                int i = 0;
                 while (currentNextObjectIndexBlock != 0 && !(currentNextObjectIndexBlock > m_OrgFileLength))
                 {
-                    i++;
-                    stream.Seek(FileHeader.ObjectIndexBlk + (i * 10244), SeekOrigin.Begin);
+                    stream.Seek(currentNextObjectIndexBlock, SeekOrigin.Begin);
                     currentNextObjectIndexBlock = ReadInt32_LE(stream);
                 }
                 if (!(currentNextObjectIndexBlock > OrgFileLength))

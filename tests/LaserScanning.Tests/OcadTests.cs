@@ -73,9 +73,10 @@ namespace LaserScanning.Tests
 
         /// <summary>
         /// A version 9 file: symbols 101000, 102000, 103000 (extent 10), the scale parameter, and
-        /// an object index block holding one line at internal (100, 200).
+        /// object index blocks, each after the object of the block before, each holding one line
+        /// at internal (100 + 300 b, 200).
         /// </summary>
-        static string Version9File(string scaleParameter)
+        static string Version9File(string scaleParameter, int blocks = 1)
         {
             string file = Path.Combine(TestSupport.TempDir(), "map.ocd");
             using (BinaryWriter w = new BinaryWriter(File.Create(file)))
@@ -87,12 +88,40 @@ namespace LaserScanning.Tests
                 for (int i = 0; i < 3; i++) { w.Write(56); w.Write(101000 + 1000 * i); w.Write((byte)2); w.Write(new byte[7]); w.Write(10); w.Write(new byte[36]); }
                 w.Write(0); w.Write(5344); w.Write(scaleParameter.Length + 1); w.Write(1039); w.Write(new byte[4 + 255 * 16]);
                 w.Write(Encoding.ASCII.GetBytes(scaleParameter + "\0"));
-                int objectPos = (int)w.BaseStream.Position + 10244;
-                w.Write(0); w.Write(new byte[16]); w.Write(objectPos); w.Write(56); w.Write(101000); w.Write((byte)2); w.Write(new byte[11 + 255 * 40]);
-                w.Write(101000); w.Write((byte)2); w.Write(new byte[3]); w.Write(2); w.Write(new byte[28]);
-                w.Write(100 << 8); w.Write(200 << 8); w.Write(100 << 8); w.Write(300 << 8);
+                for (int b = 0; b < blocks; b++)
+                {
+                    int objectPos = (int)w.BaseStream.Position + 10244;
+                    w.Write(b < blocks - 1 ? objectPos + 56 : 0); w.Write(new byte[16]); w.Write(objectPos); w.Write(56); w.Write(101000); w.Write((byte)2); w.Write(new byte[11 + 255 * 40]);
+                    w.Write(101000); w.Write((byte)2); w.Write(new byte[3]); w.Write(2); w.Write(new byte[28]);
+                    w.Write((100 + 300 * b) << 8); w.Write(200 << 8); w.Write((100 + 300 * b) << 8); w.Write(300 << 8);
+                }
             }
             return file;
+        }
+
+        /// <summary>
+        /// A program folder of its own whose template is the bundled one with object index blocks,
+        /// each after the object of the block before, each holding one line of symbol 1010 at
+        /// internal (100 + 300 b, 200).
+        /// </summary>
+        static string ProgramFolder(int blocks, out string template)
+        {
+            string dir = TestSupport.TempDir();
+            Directory.CreateDirectory(Path.Combine(dir, "Etc", "OCAD"));
+            template = Path.Combine(dir, "Etc", "OCAD", OCADfile.OCAD_FILE_NAME);
+            using (BinaryWriter w = new BinaryWriter(File.Create(template)))
+            {
+                w.Write(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Etc", "OCAD", OCADfile.OCAD_FILE_NAME)));
+                for (int b = 0; b < blocks; b++)
+                {
+                    int objectPos = (int)w.BaseStream.Position + 6148;
+                    if (b == 0) { w.Seek(12, SeekOrigin.Begin); w.Write(objectPos - 6148); w.Seek(0, SeekOrigin.End); }
+                    w.Write(b < blocks - 1 ? objectPos + 48 : 0); w.Write(new byte[16]); w.Write(objectPos); w.Write((ushort)48); w.Write((short)1010); w.Write(new byte[255 * 24]);
+                    w.Write((short)1010); w.Write((byte)2); w.Write((byte)0); w.Write((short)2); w.Write(new byte[26]);
+                    w.Write((100 + 300 * b) << 8); w.Write(200 << 8); w.Write((100 + 300 * b) << 8); w.Write(300 << 8);
+                }
+            }
+            return dir;
         }
 
         [Fact]
@@ -125,25 +154,72 @@ namespace LaserScanning.Tests
             Assert.Equal(new[] { 1170 + 2 * 6148, 48 | (1030 << 16) }, entry.Skip(4));
         }
 
+        /// <summary>
+        /// A template of the user's own, with objects in two index blocks apart: its objects stay
+        /// and the new ones follow them. A curve of exactly 2000 points is one object.
+        /// </summary>
         [Fact]
-        public void CurvesGoIntoAnExistingVersion9File()
+        public void CurvesGoIntoANewFileFromATemplateWithObjects()
+        {
+            frmMain form = FormWithCurves(3, 2000);
+            string template;
+            GeneralClient.TargetDir = ProgramFolder(2, out template);
+            string file = Path.Combine(TestSupport.TempDir(), "new.ocd");
+            using (DialogAnswerer answerer = new DialogAnswerer().On(Choose(1020, 1030, 1010)))
+            {
+                form.SaveElevationCurvesNewOCAD(file);
+                TestSupport.WaitWhileBusy(form);
+                Assert.Empty(answerer.Messages);
+            }
+
+            Collection<OCADObject67> objects = (Collection<OCADObject67>)typeof(OCADfile).GetField("m_Objects67", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Read(form, file));
+            Assert.Equal(new[] { 1010, 1010, 1030, 1010, 1030 }, objects.Select(o => (int)o.Sym));
+            Assert.Equal(new[] { 2, 2, 2, 2, 2000 }, objects.Select(o => (int)o.nItem));
+        }
+
+        /// <summary>A copy of the template that fails ends with its message, and the template stays.</summary>
+        [Fact]
+        public void ANewFileInAFolderThatIsNotThereLeavesTheTemplateAsItWas()
+        {
+            frmMain form = FormWithCurves(3, 2);
+            string template;
+            GeneralClient.TargetDir = ProgramFolder(0, out template);
+            byte[] before = File.ReadAllBytes(template);
+            string file = Path.Combine(TestSupport.TempDir(), "saknas", "new.ocd");
+            using (DialogAnswerer answerer = new DialogAnswerer().On(Choose(1020, 1030, 1010)))
+            {
+                form.SaveElevationCurvesNewOCAD(file);
+                TestSupport.WaitWhileBusy(form);
+                Assert.Single(answerer.Messages);
+            }
+            Assert.Equal(before, File.ReadAllBytes(template));
+            Assert.False(File.Exists(file));
+        }
+
+        /// <summary>The new blocks are linked after the file's last block, wherever it lies.</summary>
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void CurvesGoIntoAnExistingVersion9File(int blocks)
         {
             frmMain form = FormWithCurves(300, 2);
             // The x offset lies 10 m east of the curves, so their internal x is negative.
-            string file = Version9File("\tm10000\tx600010\ty6600000");
+            string file = Version9File("\tm10000\tx600010\ty6600000", blocks);
             long length = new FileInfo(file).Length;
-            using (new DialogAnswerer().On(Choose(102000, 103000, 101000)))
+            using (DialogAnswerer answerer = new DialogAnswerer().On(Choose(102000, 103000, 101000)))
             {
                 form.SaveElevationCurvesOCAD(file);
                 TestSupport.WaitWhileBusy(form);
+                Assert.Empty(answerer.Messages);
             }
 
             Collection<OCADObject> objects = Read(form, file).Objects;
-            Assert.Equal(301, objects.Count);
-            Assert.Equal(new[] { X0 + 20, Y0 + 20 }, new[] { objects[0].Poly[0].Xcoord, objects[0].Poly[0].Ycoord });
+            Assert.Equal(300 + blocks, objects.Count);
+            for (int b = 0; b < blocks; b++)
+                Assert.Equal(new[] { X0 + 20 + 30 * b, Y0 + 20 }, new[] { objects[b].Poly[0].Xcoord, objects[b].Poly[0].Ycoord });
             for (int i = 0; i < 300; i++)
             {
-                OCADObject o = objects[i + 1];
+                OCADObject o = objects[i + blocks];
                 Assert.Equal(Expected(i, 102000, 103000, 101000), o.Sym);
                 Assert.Equal((int)(2500 * (i + 1)), o.Height);
                 Assert.Equal(new[] { X0, Y0 + 1.5 * i, X0 + 1.5, Y0 + 1.5 * i }, o.Poly.SelectMany(c => new[] { c.Xcoord, c.Ycoord }).Select(v => Math.Round(v, 6)));
