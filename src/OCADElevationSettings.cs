@@ -142,8 +142,9 @@ namespace LaserScanning
         /// <summary>
         /// Returns -9999 when the height lies on no contour. Example with main 5 and laser 1: z=12
         /// gives remainder 2, so index 2/1-1=1 is used; z=10 gives the main code. Negative heights
-        /// use the absolute remainder. A remainder that is not a whole multiple of the laser
-        /// equidistance yields -9999, since the float % must be exactly 0.
+        /// are also measured from the main curve below: z=-2 lies 3 above -5, so index 3/1-1=2. A
+        /// remainder that is not a whole multiple of the laser equidistance yields -9999, since the
+        /// float % must be exactly 0.
         /// </summary>
         public int GetOCADCode(float zValue)
         {
@@ -165,7 +166,7 @@ namespace LaserScanning
             {
                 modVerdi2 = modVerdi1 % m_LaserDataEquidistance;
                 if (modVerdi2 == 0)
-                    ocadCode = m_HelpCurveCodes[(int)(-modVerdi1/ (m_LaserDataEquidistance)) - 1];
+                    ocadCode = m_HelpCurveCodes[(int)((modVerdi1 + m_MainCurveEquidistance) / (m_LaserDataEquidistance)) - 1];
             }
             return ocadCode;
         }
