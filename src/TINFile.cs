@@ -94,12 +94,14 @@ namespace LaserScanning
             // The collections are rebuilt before the header is created, because
             // createTINFileHeader takes its counts from them.
             tinTriangles.Clear();
-            // If cancelled while building, this becomes an empty collection and the header then
-            // counts zero triangles.
+            // If cancelled while building, this becomes an empty collection, and nothing is
+            // written below.
             tinTriangles = createTINTriangles(delaunay.m_Triangles);        
             
             tinVertices.Clear();
             tinVertices = createTINVertices( laserPoints );
+            if (m_EventStop.WaitOne(0, true))
+                return;
             
             tinFileHeader = createTINFileHeader();
             
@@ -119,10 +121,10 @@ namespace LaserScanning
                               Collection<TINVertice> vertices, 
                               Collection<TINTriangle> triangles )
         {
-            // OpenOrCreate opens an existing file and writes from its start.
+            // Create empties an existing file, so no bytes of a longer old file remain.
             using ( System.IO.FileStream stream = 
                     new System.IO.FileStream( fileName, 
-                                              System.IO.FileMode.OpenOrCreate, 
+                                              System.IO.FileMode.Create, 
                                               System.IO.FileAccess.Write ) )
             {
                 WriteTIN(stream, fileHeader, vertices, triangles);
@@ -130,31 +132,20 @@ namespace LaserScanning
         }
         /// <summary>
         /// Writes the three sections in the fixed order header, vertices, triangles, and ReadTIN
-        /// reads them back in that same order. Each section has its own catch, so an IOException in
-        /// one section does not stop the next one from being attempted.
+        /// reads them back in that same order. An IOException in any section reaches the caller,
+        /// so a broken file is not reported as saved. A stop during the vertices leaves the
+        /// triangles out.
         /// </summary>
         public void WriteTIN( System.IO.Stream stream, 
                               TINFileHeader fileHeader,
                               Collection<TINVertice> vertices, 
                               Collection<TINTriangle> triangles )
         {
-            try
-            {
-                WriteTINFileHeader(stream, fileHeader);
-            }
-            catch (System.IO.IOException) { }
-
-            try
-            {
-                WriteTINVertices(stream, vertices);
-            }
-            catch (System.IO.IOException) { }
-
-            try
-            {
-                WriteTINTriangles(stream, triangles);
-            }
-            catch (System.IO.IOException) { }
+            WriteTINFileHeader(stream, fileHeader);
+            WriteTINVertices(stream, vertices);
+            if (m_EventStop.WaitOne(0, true))
+                return;
+            WriteTINTriangles(stream, triangles);
         }
         public void WriteTINFileHeader( System.IO.Stream stream, TINFileHeader tinFileHeader)
         {

@@ -232,5 +232,27 @@ namespace LaserScanning.Tests
             }
             form.Close();
         }
+
+        /// <summary>
+        /// Over a longer file: a save stopped while the TIN is made ready leaves the file as it
+        /// was, and a whole save leaves none of its old bytes after the new ones.
+        /// </summary>
+        [Fact]
+        public void SaveTIN_OverALongerFile()
+        {
+            frmMain form = Open();
+            Delaunay tin = Tin(form);
+            string file = Path.Combine(TestSupport.TempDir(), "t.itf");
+            byte[] old = Enumerable.Repeat((byte)0x55, 200000).ToArray();
+            File.WriteAllBytes(file, old);
+            form.SaveGRIDTIN(file);
+            TestSupport.Find<Button>(form, "btnStop").PerformClick();
+            Assert.Equal(old, File.ReadAllBytes(file));
+
+            form.SaveGRIDTIN(file);
+            TestSupport.WaitWhileBusy(form);
+            Assert.Equal(826 + 20 * form.m_LaserData.LaserPoints.Count + 12 * tin.m_Triangles.Count, new FileInfo(file).Length);
+            form.Close();
+        }
     }
 }
