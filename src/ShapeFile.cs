@@ -318,6 +318,10 @@ namespace LaserScanning
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
 
 				WriteShapes(fileName, fileHeader, records);
+				// A stop while the records are written ends the write here, without index,
+				// attributes or a finished report.
+				if (m_EventStop.WaitOne(0, true))
+					return;
 
 				ledText = GeneralClient.GetLedText(GeneralClient.Application, "ShapeFile", "Write_Index", GeneralClient.UserLanguage);
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
@@ -328,6 +332,8 @@ namespace LaserScanning
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
 
 				WriteAttributes(fileName, records, elevationCurves);
+				if (m_EventStop.WaitOne(0, true))
+					return;
 
 				ledText = GeneralClient.GetLedText(GeneralClient.Application, "ShapeFile", "Write_Ready", GeneralClient.UserLanguage) + elevationCurves.Count.ToString();
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
@@ -344,7 +350,7 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteShapes(string fileName, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+			using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
 			{
 			WriteShapes(stream, fileHeader, records);
 			}
@@ -358,21 +364,8 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteShapes(Stream stream, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			try
-			{
-				WriteShapeFileHeader(stream, fileHeader);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
-			try
-			{
-				WriteShapeFileRecord(stream, records);
-			}
-			catch (System.IO.IOException)
-			{
-			}
+			WriteShapeFileHeader(stream, fileHeader);
+			WriteShapeFileRecord(stream, records);
 		}
 
 		/// <summary>
@@ -476,8 +469,8 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteIndex(string fileName, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			string indexFileName = fileName.Replace(".shp", ".shx");
-			using (FileStream stream = new FileStream(indexFileName, FileMode.OpenOrCreate, FileAccess.Write))
+			string indexFileName = Path.ChangeExtension(fileName, ".shx");
+			using (FileStream stream = new FileStream(indexFileName, FileMode.Create, FileAccess.Write))
 			{
 			WriteIndex(stream, fileHeader, records);
 			}
@@ -491,21 +484,8 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteIndex(Stream stream, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			try
-			{
-				WriteIndexFileHeader(stream, fileHeader, records);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
-			try
-			{
-				WriteIndexFileRecord(stream, records);
-			}
-			catch (System.IO.IOException)
-			{
-			}
+			WriteIndexFileHeader(stream, fileHeader, records);
+			WriteIndexFileRecord(stream, records);
 		}
 
 		/// <summary>
@@ -628,6 +608,10 @@ namespace LaserScanning
 			}
 
 			DataSet dataSet2 = new DataSet();
+
+			// Jet creates no table whose .dbf is there already, so the .dbf of an earlier Shapefile
+			// of the same name is replaced, as its .shp and .shx are.
+			File.Delete(Path.ChangeExtension(fileName, ".dbf"));
 
 			// Create .dbf file and write header with Create Table Statement
 			string connection = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + directory + "; Extended Properties=dBASE 5.0";
@@ -1228,10 +1212,6 @@ namespace LaserScanning
 		{
 			WriteDouble64_LE(stream, record.Points[0].X);
 			WriteDouble64_LE(stream, record.Points[0].Y);
-			WriteDouble64_LE(stream, record.Points[0].X);
-			WriteDouble64_LE(stream, record.Points[0].Y);
-			WriteDouble64_LE(stream, record.Points[0].X);
-			WriteDouble64_LE(stream, record.Points[0].Y); 
 		}
 
 		/// <summary>
@@ -1496,8 +1476,7 @@ namespace LaserScanning
 				isCorrect = false;
 				return isCorrect;
 			}
-			// Replace removes every occurrence of the extension text, not only the trailing one.
-			string shapeFileNameWithoutExtension = shapeFileName.Replace(fInfo.Extension, "");
+			string shapeFileNameWithoutExtension = Path.GetFileNameWithoutExtension(shapeFileName);
 			if (!IsShapeNameChar(shapeFileNameWithoutExtension))
 			{
 				isCorrect = false;

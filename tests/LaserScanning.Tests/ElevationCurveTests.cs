@@ -195,6 +195,66 @@ namespace LaserScanning.Tests
             }
         }
 
+        /// <summary>count curves at 1, 2, 3... m of three points each, made by hand.</summary>
+        private static ElevationCurve Curves(frmMain form, int count)
+        {
+            ElevationCurve curves = new ElevationCurve(null, null, form, form.m_ElevationCurveSettings);
+            for (int i = 0; i < count; i++)
+            {
+                Curve curve = new Curve { zValue = i + 1 };
+                for (int p = 0; p < 3; p++)
+                    curve.points.Add(new Pt { x = 1000 + p, y = 2000 + i });
+                curves.ElevationCurves.Add(curve);
+            }
+            return curves;
+        }
+
+        // Saved again under one name with fewer curves, whatever the case of its extension or
+        // none: one .shp, .shx and .dbf, of the new curves alone.
+        [Theory]
+        [InlineData("kurvor.shp")]
+        [InlineData("KURVOR.SHP")]
+        [InlineData("kurvor")]
+        public void ShapefileSavedAgainHoldsOnlyTheNewCurves(string name)
+        {
+            string dir = TestSupport.TempDir();
+            string file = Path.Combine(dir, name);
+            using (DialogAnswerer answerer = new DialogAnswerer())
+            using (frmMain form = TestSupport.OpenMainWindow())
+            {
+                foreach (int count in new[] { 5, 2 })
+                {
+                    form.m_ElevationCurve = Curves(form, count);
+                    form.SaveElevationCurvesShape(file);
+                    TestSupport.WaitWhileBusy(form);
+                }
+                Assert.Empty(answerer.Messages);
+            }
+            byte[] shp = File.ReadAllBytes(file);
+            Assert.Equal(9994, BE(shp, 0));
+            Assert.Equal(100 + 2 * (8 + 48 + 3 * 16), 2 * BE(shp, 24));
+            Assert.Equal(2 * BE(shp, 24), shp.Length);
+            Assert.Equal(100 + 8 * 2, File.ReadAllBytes(Path.ChangeExtension(file, ".shx")).Length);
+            Assert.Equal(2, BitConverter.ToInt32(File.ReadAllBytes(Path.ChangeExtension(file, ".dbf")), 4));
+            Assert.Equal(3, Directory.GetFiles(dir).Length);
+        }
+
+        // A stop while the records are written leaves no index or attributes, and no finished line.
+        [Fact]
+        public void ShapefileStoppedWhileWrittenGetsNoIndexNorAttributes()
+        {
+            string dir = TestSupport.TempDir();
+            using (frmMain form = TestSupport.OpenMainWindow())
+            {
+                form.m_ElevationCurve = Curves(form, 5);
+                form.SaveElevationCurvesShape(Path.Combine(dir, "kurvor.shp"));
+                TestSupport.Find<Button>(form, "btnStop").PerformClick();
+                Assert.Equal(new[] { "kurvor.shp" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+                string ready = GeneralClient.GetLedText(GeneralClient.Application, "ShapeFile", "Write_Ready", GeneralClient.UserLanguage);
+                Assert.DoesNotContain(TestSupport.Find<ListBox>(form, "lstProgress").Items.Cast<string>(), line => line.StartsWith(ready));
+            }
+        }
+
         [Fact]
         public void EquidistanceNotAboveZeroLeavesTheOldValueAndTheDialogOpensAgain()
         {
