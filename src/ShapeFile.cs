@@ -815,8 +815,8 @@ namespace LaserScanning
 			int totalCount = fileHeader.FileLength - 50;
 			records.Clear();
 
-			// The loop has no count limit. It ends only when an IOException, such as end of
-			// stream, is raised while reading a record.
+			// The loop has no count limit. It ends at the end of the stream; any other IOException,
+			// such as the FileLoadException of an unsupported shape type, reaches the caller.
 			while (true)
 			{
 				try
@@ -852,9 +852,9 @@ namespace LaserScanning
 					}
 
 				}
-				catch (System.IO.IOException)
+				catch (System.IO.EndOfStreamException)
 				{
-					// Error handling (end of streem, header length mismatch etc.)
+					// End of stream: every record is read.
 					break;
 				}
 			}
@@ -1275,8 +1275,8 @@ namespace LaserScanning
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				// ReadByte returns -1 at end of stream. EndOfStreamException derives from
-				// IOException, and ReadShapes relies on that to end its record loop.
+				// ReadByte returns -1 at end of stream. ReadShapes ends its record loop on the
+				// EndOfStreamException.
 				int num = stream.ReadByte();
 				if (num == -1)
 					throw new EndOfStreamException();

@@ -225,6 +225,28 @@ namespace LaserScanning.Tests
             form.Close();
         }
 
+        /// <summary>A point-Z Shapefile, a shape type the reader has not, ends with that message.</summary>
+        [Fact]
+        public void Shapefile_OfPointZ_EndsWithItsMessage()
+        {
+            string file = Path.Combine(TestSupport.TempDir(), "punktz.shp");
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(IPAddress.HostToNetworkOrder(9994)); w.Write(new byte[20]);
+                w.Write(IPAddress.HostToNetworkOrder(50 + 22 * Points.Length)); w.Write(1000); w.Write(11); w.Write(new byte[64]);
+                for (int i = 0; i < Points.Length; i++)
+                {
+                    w.Write(IPAddress.HostToNetworkOrder(i + 1)); w.Write(IPAddress.HostToNetworkOrder(18));
+                    w.Write(11); w.Write(Points[i][0]); w.Write(Points[i][1]); w.Write(Points[i][2]); w.Write(0.0);
+                }
+            }
+            using (DialogAnswerer answers = answerColumns())
+            {
+                Assert.Empty(open(file).LaserPoints);
+                Assert.Equal(new[] { "ShapeType 11 is not supported." }, answers.Messages);
+            }
+        }
+
         [Fact]
         public void FileInformation_ShowsTheDataAndOpensBothDistributions()
         {
