@@ -318,6 +318,10 @@ namespace LaserScanning
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
 
 				WriteShapes(fileName, fileHeader, records);
+				// A stop while the records are written ends the write here, without index,
+				// attributes or a finished report.
+				if (m_EventStop.WaitOne(0, true))
+					return;
 
 				ledText = GeneralClient.GetLedText(GeneralClient.Application, "ShapeFile", "Write_Index", GeneralClient.UserLanguage);
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
@@ -328,6 +332,8 @@ namespace LaserScanning
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
 
 				WriteAttributes(fileName, records, elevationCurves);
+				if (m_EventStop.WaitOne(0, true))
+					return;
 
 				ledText = GeneralClient.GetLedText(GeneralClient.Application, "ShapeFile", "Write_Ready", GeneralClient.UserLanguage) + elevationCurves.Count.ToString();
 				m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
@@ -344,7 +350,7 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteShapes(string fileName, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+			using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
 			{
 			WriteShapes(stream, fileHeader, records);
 			}
@@ -358,21 +364,8 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteShapes(Stream stream, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			try
-			{
-				WriteShapeFileHeader(stream, fileHeader);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
-			try
-			{
-				WriteShapeFileRecord(stream, records);
-			}
-			catch (System.IO.IOException)
-			{
-			}
+			WriteShapeFileHeader(stream, fileHeader);
+			WriteShapeFileRecord(stream, records);
 		}
 
 		/// <summary>
@@ -476,8 +469,8 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteIndex(string fileName, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			string indexFileName = fileName.Replace(".shp", ".shx");
-			using (FileStream stream = new FileStream(indexFileName, FileMode.OpenOrCreate, FileAccess.Write))
+			string indexFileName = Path.ChangeExtension(fileName, ".shx");
+			using (FileStream stream = new FileStream(indexFileName, FileMode.Create, FileAccess.Write))
 			{
 			WriteIndex(stream, fileHeader, records);
 			}
@@ -491,21 +484,8 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteIndex(Stream stream, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			try
-			{
-				WriteIndexFileHeader(stream, fileHeader, records);
-			}
-			catch (System.IO.IOException)
-			{
-			}
-
-			try
-			{
-				WriteIndexFileRecord(stream, records);
-			}
-			catch (System.IO.IOException)
-			{
-			}
+			WriteIndexFileHeader(stream, fileHeader, records);
+			WriteIndexFileRecord(stream, records);
 		}
 
 		/// <summary>
@@ -628,6 +608,10 @@ namespace LaserScanning
 			}
 
 			DataSet dataSet2 = new DataSet();
+
+			// Jet creates no table whose .dbf is there already, so the .dbf of an earlier Shapefile
+			// of the same name is replaced, as its .shp and .shx are.
+			File.Delete(Path.ChangeExtension(fileName, ".dbf"));
 
 			// Create .dbf file and write header with Create Table Statement
 			string connection = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + directory + "; Extended Properties=dBASE 5.0";
@@ -831,8 +815,8 @@ namespace LaserScanning
 			int totalCount = fileHeader.FileLength - 50;
 			records.Clear();
 
-			// The loop has no count limit. It ends only when an IOException, such as end of
-			// stream, is raised while reading a record.
+			// The loop has no count limit. It ends at the end of the stream; any other IOException,
+			// such as the FileLoadException of an unsupported shape type, reaches the caller.
 			while (true)
 			{
 				try
@@ -868,9 +852,9 @@ namespace LaserScanning
 					}
 
 				}
-				catch (System.IO.IOException)
+				catch (System.IO.EndOfStreamException)
 				{
-					// Error handling (end of streem, header length mismatch etc.)
+					// End of stream: every record is read.
 					break;
 				}
 			}
@@ -1228,10 +1212,6 @@ namespace LaserScanning
 		{
 			WriteDouble64_LE(stream, record.Points[0].X);
 			WriteDouble64_LE(stream, record.Points[0].Y);
-			WriteDouble64_LE(stream, record.Points[0].X);
-			WriteDouble64_LE(stream, record.Points[0].Y);
-			WriteDouble64_LE(stream, record.Points[0].X);
-			WriteDouble64_LE(stream, record.Points[0].Y); 
 		}
 
 		/// <summary>
@@ -1295,8 +1275,8 @@ namespace LaserScanning
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				// ReadByte returns -1 at end of stream. EndOfStreamException derives from
-				// IOException, and ReadShapes relies on that to end its record loop.
+				// ReadByte returns -1 at end of stream. ReadShapes ends its record loop on the
+				// EndOfStreamException.
 				int num = stream.ReadByte();
 				if (num == -1)
 					throw new EndOfStreamException();
@@ -1496,8 +1476,7 @@ namespace LaserScanning
 				isCorrect = false;
 				return isCorrect;
 			}
-			// Replace removes every occurrence of the extension text, not only the trailing one.
-			string shapeFileNameWithoutExtension = shapeFileName.Replace(fInfo.Extension, "");
+			string shapeFileNameWithoutExtension = Path.GetFileNameWithoutExtension(shapeFileName);
 			if (!IsShapeNameChar(shapeFileNameWithoutExtension))
 			{
 				isCorrect = false;
