@@ -92,8 +92,15 @@ namespace LaserScanning
     {
       // An IO error in the header or in the data goes on to the caller, so the data is not
       // written after a failed header.
-      Write_ESRI_GRID_FileHeader(stream, fileHeader);
-      Write_ESRI_GRID_Data(stream, dataValues);
+      try
+      { Write_ESRI_GRID_FileHeader(stream, fileHeader); }
+      catch (IOException)
+      { throw; }
+
+      try
+      { Write_ESRI_GRID_Data(stream, dataValues); }
+      catch (IOException)
+      { throw; }
     }
 
     public void Write_ESRI_GRID_FileHeader(StreamWriter stream, ESRI_GRID_FileHeader fileHeader)

@@ -1025,14 +1025,46 @@ namespace LaserScanning
         /// </summary>
         public void Write(Stream stream, List<OCADObject67> ocadObjectList,List<OCADObjectIndexBlock678> ocadObjectIndexBlockList)
         {
-            WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
-            WriteOCADObject(stream, ocadObjectList);
+            // Try write....
+            try
+            {
+                WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
+            }
+            catch (IOException)
+            {
+                throw;
+            }
+            // Try write...
+            try
+            {
+                WriteOCADObject(stream, ocadObjectList);
+            }
+            catch (IOException)
+            {
+                throw;
+            }
         }
 
         public void Write(Stream stream, List<OCADObject> ocadObjectList, List<OCADObjectIndexBlock> ocadObjectIndexBlockList)
         {
-            WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
-            WriteOCADObject(stream, ocadObjectList);
+            // Try write....
+            try
+            {
+                WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
+            }
+            catch(IOException)
+            {
+                throw;
+            }
+            // Try write...
+            try
+            {
+	            WriteOCADObject(stream, ocadObjectList);
+            }
+            catch(IOException)
+            {  
+                throw;
+            }
         }
         /// <summary>
         /// When the file already has an index chain, its next pointers are followed until a zero

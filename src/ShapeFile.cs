@@ -364,8 +364,23 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteShapes(Stream stream, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			WriteShapeFileHeader(stream, fileHeader);
-			WriteShapeFileRecord(stream, records);
+			try
+			{
+				WriteShapeFileHeader(stream, fileHeader);
+			}
+			catch (System.IO.IOException)
+			{
+				throw;
+			}
+
+			try
+			{
+				WriteShapeFileRecord(stream, records);
+			}
+			catch (System.IO.IOException)
+			{
+				throw;
+			}
 		}
 
 		/// <summary>
@@ -484,8 +499,23 @@ namespace LaserScanning
 		/// <param name="records"></param>
 		public void WriteIndex(Stream stream, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
 		{
-			WriteIndexFileHeader(stream, fileHeader, records);
-			WriteIndexFileRecord(stream, records);
+			try
+			{
+				WriteIndexFileHeader(stream, fileHeader, records);
+			}
+			catch (System.IO.IOException)
+			{
+				throw;
+			}
+
+			try
+			{
+				WriteIndexFileRecord(stream, records);
+			}
+			catch (System.IO.IOException)
+			{
+				throw;
+			}
 		}
 
 		/// <summary>

@@ -141,11 +141,25 @@ namespace LaserScanning
                               Collection<TINVertice> vertices, 
                               Collection<TINTriangle> triangles )
         {
-            WriteTINFileHeader(stream, fileHeader);
-            WriteTINVertices(stream, vertices);
+            try
+            {
+                WriteTINFileHeader(stream, fileHeader);
+            }
+            catch (System.IO.IOException) { throw; }
+
+            try
+            {
+                WriteTINVertices(stream, vertices);
+            }
+            catch (System.IO.IOException) { throw; }
             if (m_EventStop.WaitOne(0, true))
                 return;
-            WriteTINTriangles(stream, triangles);
+
+            try
+            {
+                WriteTINTriangles(stream, triangles);
+            }
+            catch (System.IO.IOException) { throw; }
         }
         public void WriteTINFileHeader( System.IO.Stream stream, TINFileHeader tinFileHeader)
         {
