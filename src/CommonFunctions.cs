@@ -193,6 +193,18 @@ namespace LaserScanning
     }
     
 
+    /// <summary>
+    /// Reads a number typed with a comma or a dot as the decimal point; text that is no number
+    /// gives oldValue back.
+    /// </summary>
+    internal static double parseDouble(string text, double oldValue)
+    {
+      text = text.Replace(",", ".");
+      if (isNumeric(text))
+        return double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+      return oldValue;
+    }
+
     internal static bool isNumeric(object Expression)
     {
       bool isNum;

@@ -607,10 +607,9 @@ namespace LaserScanning
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			// Pixel size text is parsed with the invariant culture after a comma is turned into a
-			// dot; text that is not a number leaves the previous size.
-			if(CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
-				m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."), CultureInfo.InvariantCulture);
+			// A comma is read as the decimal point; text that is not a number leaves the previous
+			// size.
+			m_PixelSize = (float)CommonFunctions.parseDouble(cmbPixelSize.Text, m_PixelSize);
 			m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)cmbDefaultGraphs.SelectedIndex;
 			object[] expresions = getTextBoxExpresions();
 			if(CommonFunctions.isNumeric(expresions))

@@ -119,24 +119,16 @@ namespace LaserScanning
                 m_PointClasses[i] = clbPointClasses.GetItemChecked(i);
             m_ReturnNumbers = new bool[] { chkFirstReturn.Checked, chkLastReturn.Checked, chkAllReturns.Checked };
 
-            m_XMax = parseDouble(txbXMax.Text, m_XMax);
-            m_XMin = parseDouble(txbXMin.Text, m_XMin);
-            m_YMax = parseDouble(txbYMax.Text, m_YMax);
-            m_YMin = parseDouble(txbYMin.Text, m_YMin);
-            m_ZMax = parseDouble(txbZMax.Text, m_ZMax);
-            m_ZMin = parseDouble(txbZMin.Text, m_ZMin);
+            m_XMax = CommonFunctions.parseDouble(txbXMax.Text, m_XMax);
+            m_XMin = CommonFunctions.parseDouble(txbXMin.Text, m_XMin);
+            m_YMax = CommonFunctions.parseDouble(txbYMax.Text, m_YMax);
+            m_YMin = CommonFunctions.parseDouble(txbYMin.Text, m_YMin);
+            m_ZMax = CommonFunctions.parseDouble(txbZMax.Text, m_ZMax);
+            m_ZMin = CommonFunctions.parseDouble(txbZMin.Text, m_ZMin);
             if (CommonFunctions.isInteger(txbIntensityMax.Text))
                 m_IntensityMax = int.Parse(txbIntensityMax.Text);
             if (CommonFunctions.isInteger(txbIntensityMin.Text))
                 m_IntensityMin = int.Parse(txbIntensityMin.Text);
-        }
-
-        private double parseDouble(string text, double oldValue)
-        {
-            text = text.Replace(",", ".");
-            if (CommonFunctions.isNumeric(text))
-                return double.Parse(text, CultureInfo.InvariantCulture);
-            return oldValue;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

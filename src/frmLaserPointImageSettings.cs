@@ -97,8 +97,7 @@ namespace LaserScanning
         private void btnOK_Click(object sender, EventArgs e)
         {
             // A comma is read as the decimal point; text that is not a number leaves the previous size.
-            if (CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
-                m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."), CultureInfo.InvariantCulture);
+            m_PixelSize = (float)CommonFunctions.parseDouble(cmbPixelSize.Text, m_PixelSize);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

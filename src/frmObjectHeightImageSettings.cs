@@ -974,8 +974,7 @@ namespace LaserScanning
         {
             // A comma is read as the decimal point, as in the other boxes; text that is not a
             // number leaves the previous size.
-            if (CommonFunctions.isNumeric(cmbPixelSize.Text.Replace(",", ".")))
-                m_PixelSize = Convert.ToSingle(cmbPixelSize.Text.Replace(",", "."),CultureInfo.InvariantCulture);
+            m_PixelSize = (float)CommonFunctions.parseDouble(cmbPixelSize.Text, m_PixelSize);
             // Relies on the same item and enum order as SetFormValues.
             m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)cmbDefaultGraphs.SelectedIndex;
 
@@ -1000,10 +999,9 @@ namespace LaserScanning
                 if (m_NoDataValue > 255 || m_NoDataValue < 0)
                     m_NoDataValue = 255;
             }
-            // Accepts "0,10" as well as "0.10" through the same comma replacement; text that is
-            // not a number leaves the previous tolerance.
-            if (CommonFunctions.isNumeric(cmbGroundTolerance.Text.Replace(",", ".")))
-                m_GroundTolerance = double.Parse(cmbGroundTolerance.Text.Replace(",", "."),CultureInfo.InvariantCulture);
+            // Accepts "0,10" as well as "0.10"; text that is not a number leaves the previous
+            // tolerance.
+            m_GroundTolerance = CommonFunctions.parseDouble(cmbGroundTolerance.Text, m_GroundTolerance);
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
