@@ -172,10 +172,10 @@ namespace LaserScanning
             m_FileHeader.OCADMark = ReadInt16_LE(stream);
             // 0x0CAD equals 3245 in decimal. Any other value stops the read before a wrong version
             // can pick a record layout.
-            if (m_FileHeader.OCADMark != 0x0CAD) // 3245
+            if (m_FileHeader.OCADMark != OCADFileHeader.OCAD_MARK) // 3245
             {
                 string message = String.Format(CultureInfo.InvariantCulture,
-                    "Invalid FileCode encountered. Expecting {0}.", 3245);
+                    "Invalid FileCode encountered. Expecting {0}.", OCADFileHeader.OCAD_MARK);
                 throw new FileLoadException(message);
             }
 
@@ -184,7 +184,7 @@ namespace LaserScanning
             m_FileHeader.Version = ReadInt16_LE(stream);
             m_FileHeader.Subversion = ReadByte(stream);
             m_FileHeader.SubSubversion = ReadByte(stream);
-            m_FileHeader.FirstSymbolIndexBlk = ReadInt32_LE(stream); ;
+            m_FileHeader.FirstSymbolIndexBlk = ReadInt32_LE(stream);
             m_FileHeader.ObjectIndexBlk = ReadInt32_LE(stream);
             m_FileHeader.SetupPos = ReadInt32_LE(stream);
             m_FileHeader.SetupSize = ReadInt32_LE(stream);
@@ -204,17 +204,17 @@ namespace LaserScanning
         {
             stream.Seek(m_FileHeader.SetupPos, SeekOrigin.Begin);
 
-            m_Setup.Offset = (byte[])(ReadBytes(stream, 8));
-            m_Setup.rGridDist = (double)ReadDouble64_LE(stream);
-            m_Setup.WorkMode = (short)ReadInt16_LE(stream);
-            m_Setup.LineMode = (short)ReadInt16_LE(stream);
-            m_Setup.EditMode = (short)ReadInt16_LE(stream);
-            m_Setup.ActSym = (short)ReadInt16_LE(stream);
-            m_Setup.MapScale = (double)ReadDouble64_LE(stream);
-            m_Setup.RealWorldOfsX = (double)ReadDouble64_LE(stream);
-            m_Setup.RealWorldOfsY = (double)ReadDouble64_LE(stream);
-            m_Setup.RealWorldAngle = (double)ReadDouble64_LE(stream);
-            m_Setup.RealWorldGrid = (double)ReadDouble64_LE(stream);
+            m_Setup.Offset = ReadBytes(stream, 8);
+            m_Setup.rGridDist = ReadDouble64_LE(stream);
+            m_Setup.WorkMode = ReadInt16_LE(stream);
+            m_Setup.LineMode = ReadInt16_LE(stream);
+            m_Setup.EditMode = ReadInt16_LE(stream);
+            m_Setup.ActSym = ReadInt16_LE(stream);
+            m_Setup.MapScale = ReadDouble64_LE(stream);
+            m_Setup.RealWorldOfsX = ReadDouble64_LE(stream);
+            m_Setup.RealWorldOfsY = ReadDouble64_LE(stream);
+            m_Setup.RealWorldAngle = ReadDouble64_LE(stream);
+            m_Setup.RealWorldGrid = ReadDouble64_LE(stream);
         }
         /// <summary>
         /// Symbol index blocks form a linked list. Each block holds the position of the next block,
@@ -275,23 +275,23 @@ namespace LaserScanning
         /// </summary>
         private void readSymbol(System.IO.Stream stream, ref OCADSymbol symbol)
         {
-            symbol.Size = (int)ReadInt32_LE(stream);
-            symbol.SymNum = (int)ReadInt32_LE(stream);
-            symbol.Otp = (byte)ReadByte(stream);
-            symbol.Flags = (byte)ReadByte(stream);
-            symbol.Selected = (byte)ReadByte(stream);
-            symbol.Status = (byte)ReadByte(stream);
-            symbol.DrawingTool = (byte)ReadByte(stream);
-            symbol.CsMode = (byte)ReadByte(stream);
-            symbol.CsObjType = (byte)ReadByte(stream);
-            symbol.CsCdFlags = (byte)ReadByte(stream);
-            symbol.Extent = (int)ReadInt32_LE(stream);
-            symbol.FilePos = (int)ReadInt32_LE(stream);
-            symbol.Group = (short)ReadInt16_LE(stream);
-            symbol.nColors = (short)ReadInt16_LE(stream);
+            symbol.Size = ReadInt32_LE(stream);
+            symbol.SymNum = ReadInt32_LE(stream);
+            symbol.Otp = ReadByte(stream);
+            symbol.Flags = ReadByte(stream);
+            symbol.Selected = ReadByte(stream);
+            symbol.Status = ReadByte(stream);
+            symbol.DrawingTool = ReadByte(stream);
+            symbol.CsMode = ReadByte(stream);
+            symbol.CsObjType = ReadByte(stream);
+            symbol.CsCdFlags = ReadByte(stream);
+            symbol.Extent = ReadInt32_LE(stream);
+            symbol.FilePos = ReadInt32_LE(stream);
+            symbol.Group = ReadInt16_LE(stream);
+            symbol.nColors = ReadInt16_LE(stream);
             for (int i = 0; i < symbol.Colors.Length; i++)
             {
-                symbol.Colors[i] = (short)ReadInt16_LE(stream);
+                symbol.Colors[i] = ReadInt16_LE(stream);
             }
             // Resten av symbolet(32-68bytes)
         }
@@ -301,11 +301,11 @@ namespace LaserScanning
         /// </summary>
         private void readSymbol(System.IO.Stream stream, ref OCADSymbol678 symbol)
         {
-            symbol.Size = (short)ReadInt16_LE(stream);
-            symbol.SymNum = (short)ReadInt16_LE(stream);
-            symbol.Otp = (short)ReadInt16_LE(stream);
-            symbol.SymTp = (byte)ReadByte(stream);
-            symbol.Flagg = (byte)ReadByte(stream);
+            symbol.Size = ReadInt16_LE(stream);
+            symbol.SymNum = ReadInt16_LE(stream);
+            symbol.Otp = ReadInt16_LE(stream);
+            symbol.SymTp = ReadByte(stream);
+            symbol.Flagg = ReadByte(stream);
             symbol.Extent = ReadInt16_LE(stream);
         }
         /// <summary>
@@ -544,17 +544,17 @@ namespace LaserScanning
                     ocadObjectIndexBlock.NextObjectIndexBlock = ReadInt32_LE(stream);
                     ocadObjectIndexBlockPos = ocadObjectIndexBlock.NextObjectIndexBlock;
                     // 3. Read 256 ObjectIndex classes from current position
-                    for (int i = 0; i < 256; i++)
+                    for (int i = 0; i < OCADObjectIndexBlock.MAXIMUM_NUMBER_INDEX; i++)
                     {
                         OCADObjectIndex ocadObjectIndex = new OCADObjectIndex();
-                        byte[] longitude = (byte[])(ReadBytes(stream, 4));
-                        byte[] latitude = (byte[])(ReadBytes(stream, 4));
+                        byte[] longitude = ReadBytes(stream, 4);
+                        byte[] latitude = ReadBytes(stream, 4);
                         // Scale parameter fields are text. Commas are turned into dots and the
                         // result is parsed with the invariant culture, so "1,5" and "1.5" both
                         // give 1.5 whatever the machine locale is.
                         ocadObjectIndex.LowerLeft = new OCADCoord(longitude, latitude, Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.x.Replace(",", ".")), CultureInfo.InvariantCulture), Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.y.Replace(",", ".")), CultureInfo.InvariantCulture), Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.m.Replace(",", ".")), CultureInfo.InvariantCulture));
-                        longitude = (byte[])(ReadBytes(stream, 4));
-                        latitude = (byte[])(ReadBytes(stream, 4));
+                        longitude = ReadBytes(stream, 4);
+                        latitude = ReadBytes(stream, 4);
                         ocadObjectIndex.UpperRight = new OCADCoord(longitude, latitude, Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.x.Replace(",", ".")), CultureInfo.InvariantCulture), Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.y.Replace(",", ".")), CultureInfo.InvariantCulture), Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.m.Replace(",", ".")), CultureInfo.InvariantCulture));
                         ocadObjectIndex.Pos = ReadInt32_LE(stream);
                         ocadObjectIndex.Len = ReadInt32_LE(stream);
@@ -616,13 +616,13 @@ namespace LaserScanning
                     for (int i = 0; i < 256; i++)
                     {
                         OCADObjectIndex678 ocadObjectIndex = new OCADObjectIndex678();
-                        byte[] longitude = (byte[])(ReadBytes(stream, 4));
-                        byte[] latitude = (byte[])(ReadBytes(stream, 4));
+                        byte[] longitude = ReadBytes(stream, 4);
+                        byte[] latitude = ReadBytes(stream, 4);
                         // The version 6 to 8 coordinates use the setup's real world offsets and
                         // map scale, not the scale parameter. ReadOCADSetup must already have run.
                         ocadObjectIndex.LowerLeft = new OCADCoord(longitude, latitude, m_Setup.RealWorldOfsX, m_Setup.RealWorldOfsY, m_Setup.MapScale);
-                        longitude = (byte[])(ReadBytes(stream, 4));
-                        latitude = (byte[])(ReadBytes(stream, 4));
+                        longitude = ReadBytes(stream, 4);
+                        latitude = ReadBytes(stream, 4);
                         ocadObjectIndex.UpperRight = new OCADCoord(longitude, latitude, m_Setup.RealWorldOfsX, m_Setup.RealWorldOfsY, m_Setup.MapScale);
                         ocadObjectIndex.Pos = ReadInt32_LE(stream);
                         ocadObjectIndex.Len = ReadUInt16_LE(stream);
@@ -658,15 +658,15 @@ namespace LaserScanning
         /// </summary>
         private void readObject67(Stream stream, ref OCADObject67 mObject)
         {
-            mObject.Sym = (short)ReadInt16_LE(stream);
-            mObject.Otp = (byte)ReadByte(stream);
-            mObject.UniCode = (byte)ReadByte(stream);
-            mObject.nItem = (short)ReadInt16_LE(stream);
-            mObject.nText = (short)ReadInt16_LE(stream);
-            mObject.Ang = (short)ReadInt16_LE(stream);
-            mObject.Res1 = (short)ReadInt16_LE(stream);
+            mObject.Sym = ReadInt16_LE(stream);
+            mObject.Otp = ReadByte(stream);
+            mObject.UniCode = ReadByte(stream);
+            mObject.nItem = ReadInt16_LE(stream);
+            mObject.nText = ReadInt16_LE(stream);
+            mObject.Ang = ReadInt16_LE(stream);
+            mObject.Res1 = ReadInt16_LE(stream);
             mObject.ResHeight = ReadInt32_LE(stream);
-            mObject.ReasId = (char[])ReadChar(stream, 16);
+            mObject.ReasId = ReadChar(stream, 16);
 
             // Each coordinate pair takes 8 bytes. A count that is negative or larger than the
             // remaining bytes divided by 8 throws before the array is allocated. For example, 800
@@ -680,8 +680,8 @@ namespace LaserScanning
             byte[] latitude;
             for (int i = 0; i < mObject.nItem; i++)
             {
-                longitude = (byte[])(ReadBytes(stream, 4));
-                latitude = (byte[])(ReadBytes(stream, 4));
+                longitude = ReadBytes(stream, 4);
+                latitude = ReadBytes(stream, 4);
                 OCADCoord ocadCoord = new OCADCoord(longitude, latitude, m_Setup.RealWorldOfsX, m_Setup.RealWorldOfsY, m_Setup.MapScale);
                 mObject.Poly[i] = ocadCoord;
             }
@@ -692,21 +692,21 @@ namespace LaserScanning
         /// </summary>
         private void readObject(Stream stream, ref OCADObject mObject)
         {
-            mObject.Sym = (int)ReadInt32_LE(stream);
-            mObject.Otp = (byte)ReadByte(stream);
-            mObject.Res0 = (byte)ReadByte(stream);
-            mObject.Ang = (short)ReadInt16_LE(stream);
-            mObject.nItem = (int)ReadInt32_LE(stream);
-            mObject.nText = (short)ReadInt16_LE(stream);
-            mObject.Res1 = (short)ReadInt16_LE(stream);
-            mObject.Col = (int)ReadInt32_LE(stream);
-            mObject.LineWidth = (short)ReadInt16_LE(stream);
-            mObject.DiamFlags = (short)ReadInt16_LE(stream);
-            mObject.Res2 = (double)ReadDouble64_LE(stream);
-            mObject.Mark = (byte)ReadByte(stream);
-            mObject.Res3 = (byte)ReadByte(stream);
-            mObject.Res4 = (short)ReadInt16_LE(stream);
-            mObject.Height = (int)ReadInt32_LE(stream);
+            mObject.Sym = ReadInt32_LE(stream);
+            mObject.Otp = ReadByte(stream);
+            mObject.Res0 = ReadByte(stream);
+            mObject.Ang = ReadInt16_LE(stream);
+            mObject.nItem = ReadInt32_LE(stream);
+            mObject.nText = ReadInt16_LE(stream);
+            mObject.Res1 = ReadInt16_LE(stream);
+            mObject.Col = ReadInt32_LE(stream);
+            mObject.LineWidth = ReadInt16_LE(stream);
+            mObject.DiamFlags = ReadInt16_LE(stream);
+            mObject.Res2 = ReadDouble64_LE(stream);
+            mObject.Mark = ReadByte(stream);
+            mObject.Res3 = ReadByte(stream);
+            mObject.Res4 = ReadInt16_LE(stream);
+            mObject.Height = ReadInt32_LE(stream);
 
             // Same bound as the version 6 to 8 reader, with 8 bytes for each point.
             if (mObject.nItem < 0 || mObject.nItem > (stream.Length - stream.Position) / 8)
@@ -718,8 +718,8 @@ namespace LaserScanning
             byte[] latitude;
             for (int i = 0; i < mObject.nItem; i++)
             {
-                longitude = (byte[])(ReadBytes(stream, 4));
-                latitude = (byte[])(ReadBytes(stream, 4));
+                longitude = ReadBytes(stream, 4);
+                latitude = ReadBytes(stream, 4);
                 OCADCoord ocadCoord = new OCADCoord(longitude, latitude, Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.x.Replace(",", ".")), CultureInfo.InvariantCulture), Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.y.Replace(",", ".")), CultureInfo.InvariantCulture), Double.Parse(CommonFunctions.GetNumberFromStr(m_ScaleParameter.m.Replace(",", ".")), CultureInfo.InvariantCulture));
                 mObject.Poly[i] = ocadCoord;
             }
@@ -745,7 +745,7 @@ namespace LaserScanning
             // Fixed map scale written into the setup and used for every coordinate conversion
             // below. The same value must be used for both, or the stored coordinates and the setup
             // disagree.
-            double YourMapScaleByFive = 15000;
+            double mapScale = 15000;
             double xmin = elevationCurve.Xmin;
             double ymin = elevationCurve.Ymin;
 
@@ -763,7 +763,7 @@ namespace LaserScanning
                     // 1. generate OCADCurve...
                     foreach (ElevationCurve.dElevationPoint point in curve.points)
                     {
-                        OCADCoord ocadCoord = new OCADCoord(point.x, point.y, xmin, ymin, YourMapScaleByFive);
+                        OCADCoord ocadCoord = new OCADCoord(point.x, point.y, xmin, ymin, mapScale);
                         curveList.Add(ocadCoord);
 
                         // nItem is a short, so long curves are cut into objects of 2000 points
@@ -836,7 +836,7 @@ namespace LaserScanning
                         {
                             // getObjectExtentCoord reads Poly[0], so a zero-point object reaching
                             // this call would throw.
-                            this.getObjectExtentCoord(ocadObjectList[counter - 1].Poly, this.GetOCADSymbolExtent(ocadObjectList[counter - 1].Sym), ref ocadObjectIndex.LowerLeft, ref ocadObjectIndex.UpperRight, xmin, ymin, YourMapScaleByFive);
+                            this.getObjectExtentCoord(ocadObjectList[counter - 1].Poly, this.GetOCADSymbolExtent(ocadObjectList[counter - 1].Sym), ref ocadObjectIndex.LowerLeft, ref ocadObjectIndex.UpperRight, xmin, ymin, mapScale);
                             ocadObjectIndex.Pos = objectOffset;
                             // 32 header bytes plus 8 bytes per point. With the 2000-point cut the
                             // largest record is 32 + 2000 * 8 = 16032, which fits the ushort.
@@ -867,7 +867,7 @@ namespace LaserScanning
                     // setup pos + 32 (setup -> real world offsx)
                     // setup pos + 40 (setup -> real world offsy)
                     fileStream.Seek((m_FileHeader.SetupPos + 24), SeekOrigin.Begin);
-                    WriteDouble64_LE(fileStream, YourMapScaleByFive);
+                    WriteDouble64_LE(fileStream, mapScale);
                     fileStream.Seek((m_FileHeader.SetupPos + 32), SeekOrigin.Begin);
                     WriteDouble64_LE(fileStream, xmin);
                     fileStream.Seek((m_FileHeader.SetupPos + 40), SeekOrigin.Begin);
@@ -948,7 +948,7 @@ namespace LaserScanning
                 ocadObject.Res2 = 0;
                 ocadObject.Res3 = 0x00;
                 ocadObject.Res4 = 0x00;
-                ocadObject.Sym = (int)elevationSettings.GetOCADCode((float)elevationCurve.zValue);
+                ocadObject.Sym = elevationSettings.GetOCADCode((float)elevationCurve.zValue);
                 ocadObject.LineWidth = 0;
 
                 ocadObjectList.Add(ocadObject);
@@ -957,7 +957,7 @@ namespace LaserScanning
             int count = ocadObjectList.Count;
             // Same block count rule as the version 6 to 8 writer: count / 256 + 1, so 256 objects
             // need 2 blocks.
-            int numberOfObjectIndexBlocksNeeded = (count / 256) + 1;
+            int numberOfObjectIndexBlocksNeeded = (count / OCADObjectIndexBlock.MAXIMUM_NUMBER_INDEX) + 1;
             // 10244 bytes per version 9 or 10 index block. For example, 3 blocks reserve 30732
             // bytes.
             int numberOfBytesNeeded = numberOfObjectIndexBlocksNeeded * 10244;
@@ -974,7 +974,7 @@ namespace LaserScanning
             {
                 int j = i;
                 OCADObjectIndexBlock ocadObjectIndexBlock = new OCADObjectIndexBlock();
-                for (int k = 0; k < 256; k++)
+                for (int k = 0; k < OCADObjectIndexBlock.MAXIMUM_NUMBER_INDEX; k++)
                 {
                     counter++;
                     OCADObjectIndex ocadObjectIndex = new OCADObjectIndex();
@@ -984,7 +984,7 @@ namespace LaserScanning
                         ocadObjectIndex.Pos = objectOffset;
                         // 40 header bytes plus 8 bytes per point. For example, 100 points give
                         // 840.
-                        ocadObjectIndex.Len = (int)(40 + (ocadObjectList[counter - 1].nItem * 8));
+                        ocadObjectIndex.Len = 40 + (ocadObjectList[counter - 1].nItem * 8);
                         ocadObjectIndex.Sym = ocadObjectList[counter - 1].Sym;
                         ocadObjectIndex.ObjType = 2;
                         ocadObjectIndex.EncryptedMode = 0;
