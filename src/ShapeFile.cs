@@ -135,7 +135,7 @@ namespace LaserScanning
 				setPartsAndPoints(ref localCurve, parts, 1, localCurve.points.Count);
 				
 				ShapeFileRecord recordX = new ShapeFileRecord();
-				recordX.ShapeType = 3;
+				recordX.ShapeType = (int)ShapeType.PolyLine;
 				recordX.XMin = localCurve.Xmin;
 				recordX.YMin = localCurve.Ymin;
 				recordX.XMax = localCurve.Xmax;
@@ -164,9 +164,9 @@ namespace LaserScanning
 		{
 			ShapeFileHeader locaFileHeader = new ShapeFileHeader();
 			calcMaxMinContentLength(records, ref locaFileHeader);
-			locaFileHeader.FileCode = 9994;
+			locaFileHeader.FileCode = expectedFileCode;
 			locaFileHeader.Version = 1000;
-			locaFileHeader.ShapeType = 3;
+			locaFileHeader.ShapeType = (int)ShapeType.PolyLine;
 			return locaFileHeader;
 		}
 
@@ -442,23 +442,23 @@ namespace LaserScanning
 				WriteInt32_LE(stream, record.ShapeType);
 				switch (record.ShapeType)
 				{
-					case 0:
+					case (int)ShapeType.NullShape:
 						break;
 
-					case 1:
+					case (int)ShapeType.Point:
 						WritePoint(stream, record);
 						break;
 
 					// Polylines share the polygon record layout, so the same writer serves both.
-					case 3:		// POLYLINE
+					case (int)ShapeType.PolyLine:
 						WritePolygon(stream, record);	// Polylines are written through
 						break;							// WritePolygon(...)
 
-					case 5:		// POLYGON
+					case (int)ShapeType.Polygon:
 						WritePolygon(stream, record);
 						break;
 
-                    case 8:
+                    case (int)ShapeType.Multipoint:
                         WriteMultipoint(stream, record);
                         break;
 
@@ -659,10 +659,10 @@ namespace LaserScanning
 				DataSet ds = new DataSet();
 
 
-				OleDbDataAdapter myCommand = new OleDbDataAdapter(stringCreateTable, conn);
+				OleDbDataAdapter adapter = new OleDbDataAdapter(stringCreateTable, conn);
 				// Fill is used here only to execute the CREATE TABLE statement. No rows are
 				// expected back.
-				myCommand.Fill(ds);
+				adapter.Fill(ds);
 
 				DataTable dt = new DataTable();
 				dataSet2.Tables.Add(dt);   // insert data into dBase
@@ -716,14 +716,14 @@ namespace LaserScanning
 						}
 					}
 					command.CommandText = stringInsertData2;
-					myCommand = new OleDbDataAdapter(command);
-					myCommand.Fill(ds);
+					adapter = new OleDbDataAdapter(command);
+					adapter.Fill(ds);
 					// The stop request is checked after each inserted row. Rows already inserted
 					// stay in the .dbf file.
 					if (m_EventStop.WaitOne(0, true))
 					{
 						conn.Close();
-						myCommand.Dispose();
+						adapter.Dispose();
 						m_EventStopped.Set();
 						return;
 					}
@@ -854,7 +854,7 @@ namespace LaserScanning
 					ShapeFileRecord record = ReadShapeFileRecord(stream);
 					// Only point records are kept. Records of any other type are read to advance
 					// the stream and then dropped.
-					if (record.ShapeType == 1)
+					if (record.ShapeType == (int)ShapeType.Point)
 					{
 						if (m_ReadDirectToLaserData)
 							m_LaserPoints.Add(new LaserPoint(record.Points[0].X, record.Points[0].Y));
@@ -949,23 +949,23 @@ namespace LaserScanning
 			record.ShapeType = ReadInt32_LE(stream);
 			switch (record.ShapeType)
 			{
-				case 0:
+				case (int)ShapeType.NullShape:
 					break;
 
-				case 1:
+				case (int)ShapeType.Point:
 					ReadPoint(stream, record);
 					break;
 
 				// Polylines and polygons have the same record layout, so one reader handles both.
-				case 3:		// POLYLINE
+				case (int)ShapeType.PolyLine:
 					ReadPolygon(stream, record);	// Polylines are read through
 					break;							// ReadPolygon(...)
 
-				case 5:		// POLYGON
+				case (int)ShapeType.Polygon:
 					ReadPolygon(stream, record);
 					break;
 
-                case 8:
+                case (int)ShapeType.Multipoint:
                     ReadMultipoint(stream, record);
                     break;
 
@@ -1307,11 +1307,11 @@ namespace LaserScanning
 			{
 				// ReadByte returns -1 at end of stream. ReadShapes ends its record loop on the
 				// EndOfStreamException.
-				int num = stream.ReadByte();
-				if (num == -1)
+				int nextByte = stream.ReadByte();
+				if (nextByte == -1)
 					throw new EndOfStreamException();
 
-				intBytes[i] = (byte)num;
+				intBytes[i] = (byte)nextByte;
 			}
 
 			// Hier werden IMMER 4 Byte gelesen
@@ -1329,11 +1329,11 @@ namespace LaserScanning
 			// into the host order that BitConverter.ToInt32 expects.
 			for (int i = 3; i >= 0; i--)
 			{
-				int num = stream.ReadByte();
-				if (num == -1)
+				int nextByte = stream.ReadByte();
+				if (nextByte == -1)
 					throw new EndOfStreamException();
 
-				intBytes[i] = (byte)num;
+				intBytes[i] = (byte)nextByte;
 			}
 
 			return BitConverter.ToInt32(intBytes, 0);
@@ -1348,11 +1348,11 @@ namespace LaserScanning
 		{
 			for (int i = 0; i < 8; i++)
 			{
-				int num = stream.ReadByte();
-				if (num == -1)
+				int nextByte = stream.ReadByte();
+				if (nextByte == -1)
 					throw new EndOfStreamException();
 
-				doubleBytes[i] = (byte)num;
+				doubleBytes[i] = (byte)nextByte;
 			}
 
 			// Hier werden IMMER 8 Byte gelesen
