@@ -99,8 +99,8 @@ namespace LaserScanning
 
             if (this.m_FileHeader.PointDataFormatID != 1)
             {
-                string ex = string.Format(CultureInfo.InvariantCulture, "PointDataRecordFormat {0} is not supported.", this.m_FileHeader.PointDataFormatID);
-                throw new System.IO.FileLoadException(ex);
+                string message = string.Format(CultureInfo.InvariantCulture, "PointDataRecordFormat {0} is not supported.", this.m_FileHeader.PointDataFormatID);
+                throw new System.IO.FileLoadException(message);
             }
 
             // Go to stream offset position and create LASPointData.
@@ -200,8 +200,8 @@ namespace LaserScanning
             string signature = LASFile.SByte2String(m_FileHeader.FileSignature);
             if (signature != "LASF")
             {
-                string ex = string.Format(CultureInfo.InvariantCulture, "Invalid FileCode encountered. Expecting {0}.", "LASF");
-                throw new System.IO.FileLoadException(ex);
+                string message = string.Format(CultureInfo.InvariantCulture, "Invalid FileCode encountered. Expecting {0}.", "LASF");
+                throw new System.IO.FileLoadException(message);
             }
 
             // Skip 4 item 16 bytes
@@ -221,8 +221,8 @@ namespace LaserScanning
             // read without a warning dialog.
             if (m_FileHeader.VersionMajor != 1)
             {
-                string ex = string.Format(CultureInfo.InvariantCulture, "Invalid major fileversion encountered. Expecting {0}.", 1);
-                throw new System.IO.IOException(ex);
+                string message = string.Format(CultureInfo.InvariantCulture, "Invalid major fileversion encountered. Expecting {0}.", 1);
+                throw new System.IO.IOException(message);
 
             }
 
@@ -239,8 +239,8 @@ namespace LaserScanning
             // versions have extra header fields.
             if (m_FileHeader.VersionMinior > 2)
             {
-                string ex = string.Format(CultureInfo.InvariantCulture, "Invalid minior fileversion encountered. Expecting not bigger than {0}.", 2);
-                throw new System.IO.IOException(ex);
+                string message = string.Format(CultureInfo.InvariantCulture, "Invalid minior fileversion encountered. Expecting not bigger than {0}.", 2);
+                throw new System.IO.IOException(message);
             }
 
             // Skip SystemIdentifier and GeneratingSoftware
@@ -340,7 +340,7 @@ namespace LaserScanning
             point.Witheld = point.BitArray2Number(bitsInformationByte2, 7, 7);
 
             //ScanAngleRank
-            point.ScanAngleRank = (sbyte)ReadSByte(stream);
+            point.ScanAngleRank = ReadSByte(stream);
 
             //User data
             point.UserData = ReadByte(stream);
@@ -424,14 +424,14 @@ namespace LaserScanning
         }
 
         /// <summary>
-        /// The parameter named m_FileHeader shadows the field but is not used further; the writers
-        /// below always use the instance header and records.
+        /// The fileHeader parameter is not used further; the writers below always use the
+        /// instance header and records.
         /// </summary>
-        public void WriteLAS(string fileName, LASFileHeader m_FileHeader, Collection<LASPointDataRecordFormat1> records)
+        public void WriteLAS(string fileName, LASFileHeader fileHeader, Collection<LASPointDataRecordFormat1> records)
         {
             using (System.IO.FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
             {
-                this.WriteLAS(fs, m_FileHeader, records);
+                this.WriteLAS(fs, fileHeader, records);
             }
         }
 
@@ -439,7 +439,7 @@ namespace LaserScanning
         /// IOExceptions from header or record writing reach the caller, so a failed disk write
         /// is not reported as saved.
         /// </summary>
-        public void WriteLAS(Stream stream, LASFileHeader m_FileHeader, Collection<LASPointDataRecordFormat1> records)
+        public void WriteLAS(Stream stream, LASFileHeader fileHeader, Collection<LASPointDataRecordFormat1> records)
         {
             // Write LAS data
             try
@@ -587,9 +587,9 @@ namespace LaserScanning
                 WriteByte(stream, record.BitArray2Byte(bits2));
 
                 // Write ScanAngleRank to binarystream
-                sbyte[] tmp = new sbyte[1];
-                tmp[0] = record.ScanAngleRank;
-                WriteSbyte(stream, tmp);
+                sbyte[] scanAngleRank = new sbyte[1];
+                scanAngleRank[0] = record.ScanAngleRank;
+                WriteSbyte(stream, scanAngleRank);
 
                 WriteByte(stream, record.UserData);
 

@@ -444,9 +444,9 @@ namespace LaserScanning {
 		/// Counts points per return number 1 to 5. Any other value shows one error box per point,
 		/// so a file with many bad returns raises many dialogs.
 		/// </summary>
-		private uint[] calcNumberOfReturns (Collection<LaserPoint> laserPoint) {
+		private uint[] calcNumberOfReturns (Collection<LaserPoint> laserPoints) {
 			int[] numberOfReturns = new int[5];
-			foreach (LaserPoint point in laserPoint) {
+			foreach (LaserPoint point in laserPoints) {
 				switch (point.ReturnNumber) {
 					case 1: numberOfReturns[0]++;
 						break;

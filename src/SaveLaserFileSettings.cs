@@ -15,7 +15,7 @@ namespace LaserScanning
     private int m_IntensityMax;
     /// <summary>
     /// The 14 class flags are indexed by the LaserPoint.PointClass value. The 3 return flags are
-    /// indexed by return number.
+    /// for first, last and all returns.
     /// </summary>
     private bool[] m_PointClasses = new bool[14];
     private bool[] m_ReturnNumbers = new bool[3];
