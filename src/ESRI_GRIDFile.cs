@@ -30,7 +30,7 @@ namespace LaserScanning
       this.m_form = form;
     }
 
-    public ESRI_GRID_FileHeader TINFileHeader
+    public ESRI_GRID_FileHeader FileHeader
     {
       get { return this.m_ESRI_GRID_FileHeader; }
       set { this.m_ESRI_GRID_FileHeader = value; }
@@ -45,7 +45,7 @@ namespace LaserScanning
     public void Write(string fileName, Collection<LaserPoint> laserPoints, LaserGRID laserGRID)
     {
       string ledText = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Write_Create", GeneralClient.UserLanguage);
-      string text2 = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Write_Ready", GeneralClient.UserLanguage);
+      string readyText = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Write_Ready", GeneralClient.UserLanguage);
       string txt;
 
       if (string.IsNullOrEmpty(fileName))
@@ -64,7 +64,7 @@ namespace LaserScanning
       if (!this.Write_ESRI_GRID_File(fileName, this.m_ESRI_GRID_FileHeader, this.m_ESRI_GRID_Values))
         return;
 
-      txt = text2;
+      txt = readyText;
       this.m_form.Invoke(this.m_form.m_DelegateAddString, new object[] { txt });
 
       // The form is told the thread has finished even after a cancelled write.
@@ -119,9 +119,9 @@ namespace LaserScanning
     {
       // The array is indexed [column, row], so dimension 0 is the column count and dimension 1 the
       // row count.
-      int m1 = dataValues.GetLength(0);
-      int m2 = dataValues.GetLength(1);
-      int numberOfItems = m1 * m2;
+      int numberOfColumns = dataValues.GetLength(0);
+      int numberOfRows = dataValues.GetLength(1);
+      int numberOfItems = numberOfColumns * numberOfRows;
       int numberOfwrittenItem = 0;
       string txt;
       string ledText = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Write_Geometri", GeneralClient.UserLanguage);
@@ -130,9 +130,9 @@ namespace LaserScanning
 
       // Rows go out in array order, row 0 first, with one text line per row and values split by a
       // single space.
-      for (int row = 0; row < m2; row++)
+      for (int row = 0; row < numberOfRows; row++)
       {
-        for (int col = 0; col < m1; col++)
+        for (int col = 0; col < numberOfColumns; col++)
         {
           if (col > 0)
             stream.Write(EXSPECTED_DATA_SPLITTER);
@@ -172,7 +172,7 @@ namespace LaserScanning
     public void Read(string fileName)
     {
       string ledText = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Read_Read", GeneralClient.UserLanguage);
-      string text2 = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Read_Ready", GeneralClient.UserLanguage);
+      string readyText = GeneralClient.GetLedText(GeneralClient.Application, "ESRI_GRIDFile", "Read_Ready", GeneralClient.UserLanguage);
       string txt; ;
 
       if (string.IsNullOrEmpty(fileName))
@@ -183,7 +183,7 @@ namespace LaserScanning
 
       this.Read_ESRI_GRID(fileName);
 
-      txt = text2;
+      txt = readyText;
       this.m_form.Invoke(this.m_form.m_DelegateAddString, new object[] { txt });
 
       this.m_form.Invoke(this.m_form.m_DelegateThreadFinished);
@@ -372,16 +372,16 @@ namespace LaserScanning
 
     private double[,] create_ESRI_GRID_Values(LaserPoint[,] laserPointsGRID)
     {
-      int m1 = laserPointsGRID.GetLength(0);
-      int m2 = laserPointsGRID.GetLength(1);
+      int numberOfColumns = laserPointsGRID.GetLength(0);
+      int numberOfRows = laserPointsGRID.GetLength(1);
 
-      double[,] dataValues = new double[m1, m2];
-      // File row 0 is the top (northern) row, so grid row m2-1 is stored as row 0.
-      for (int row = m2-1 ; row >=0; row--)
+      double[,] dataValues = new double[numberOfColumns, numberOfRows];
+      // File row 0 is the top (northern) row, so grid row numberOfRows-1 is stored as row 0.
+      for (int row = numberOfRows-1 ; row >=0; row--)
       {
-        for (int col = 0; col < m1; col++)
+        for (int col = 0; col < numberOfColumns; col++)
         {
-          dataValues[col, m2 - 1 - row] = laserPointsGRID[col, row].Z;
+          dataValues[col, numberOfRows - 1 - row] = laserPointsGRID[col, row].Z;
         }
       }
 

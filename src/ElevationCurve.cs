@@ -125,7 +125,7 @@ namespace LaserScanning
         /// </summary>
         private bool hasHeight(LaserPoint point)
         {
-            return point.Z != -9999 && !(m_Settings.IsClean && point.ClassificationPointClass == (int)LaserPoint.PointClass.Water);
+            return point.Z != LaserData.Z_NO_VALUE && !(m_Settings.IsClean && point.ClassificationPointClass == (int)LaserPoint.PointClass.Water);
         }
 
         /// <summary>

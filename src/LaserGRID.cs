@@ -150,10 +150,10 @@ namespace LaserScanning
 
                 // The complement distance is forced to 11 cells only while the ground grid is
                 // built, then put back so the surface grid uses the user's own value.
-                int temp = m_LaserGRIDSettings.ComplementMaxGRIDCellDistance;
+                int userComplementMaxGRIDCellDistance = m_LaserGRIDSettings.ComplementMaxGRIDCellDistance;
                 m_LaserGRIDSettings.ComplementMaxGRIDCellDistance = 11;
                 createBaseGroundGRID(m_LaserPoints);
-                m_LaserGRIDSettings.ComplementMaxGRIDCellDistance = temp;
+                m_LaserGRIDSettings.ComplementMaxGRIDCellDistance = userComplementMaxGRIDCellDistance;
 
                 // Clearing the ground points before the second filter keeps only one filtered
                 // point set in memory at a time.
@@ -332,7 +332,7 @@ namespace LaserScanning
             calcGRIDPointSucess = calcBaseGroundGRIDPoint(laserPoints, ref laserPointInGRID, true);
             if (!calcGRIDPointSucess)
             {
-                laserPointInGRID.BaseGroundZ = -9999;
+                laserPointInGRID.BaseGroundZ = LaserData.Z_NO_VALUE;
                 return;
             }
             else
@@ -359,8 +359,8 @@ namespace LaserScanning
             calcGRIDPointSucess = calcGRIDPoint(laserPoints, ref laserPointInGRID);
             if (!calcGRIDPointSucess)
             {
-                laserPointInGRID.Z = -9999;
-                laserPointInGRID.Intensity = 9999;
+                laserPointInGRID.Z = LaserData.Z_NO_VALUE;
+                laserPointInGRID.Intensity = LaserData.INTENSITY_NO_VALUE;
                 laserPointInGRID.NumberOfReturns = -9999;
                 laserPointInGRID.ReturnNumber = -9999;
                 laserPointInGRID.ClassificationPointClass = -9999;
@@ -440,27 +440,25 @@ namespace LaserScanning
             double x = GRIDPoint.X;
             double y = GRIDPoint.Y;
             double distanceFromGRIDPoint = 0;
-            double longestDistance = 0;
+            double nearestDistance = 0;
             int nrInLaserPoints = 0;
-            int longEntryInList = 0;
+            int nearestEntryInList = 0;
             double length = 0;
             double heightSum = 0;
             if (laserPoints.Count > 0)
             {
                 foreach (LaserPoint laserPoint in laserPoints)
                 {
-                    // Despite the names, longestDistance and longEntryInList keep track of the
-                    // nearest point, because the test keeps the smaller distance.
                     distanceFromGRIDPoint = Math.Sqrt(Math.Pow(laserPoint.X - x, 2) + Math.Pow(laserPoint.Y - y, 2));
                     if (nrInLaserPoints == 0)
                     {
-                        longestDistance = distanceFromGRIDPoint;
-                        longEntryInList = nrInLaserPoints;
+                        nearestDistance = distanceFromGRIDPoint;
+                        nearestEntryInList = nrInLaserPoints;
                     }
-                    else if (longestDistance > distanceFromGRIDPoint)
+                    else if (nearestDistance > distanceFromGRIDPoint)
                     {
-                        longestDistance = distanceFromGRIDPoint;
-                        longEntryInList = nrInLaserPoints;
+                        nearestDistance = distanceFromGRIDPoint;
+                        nearestEntryInList = nrInLaserPoints;
                     }
                     if (distanceFromGRIDPoint == 0)
                     {
@@ -504,9 +502,9 @@ namespace LaserScanning
             double x = GRIDPoint.X;
             double y = GRIDPoint.Y;
             double distanceFromGRIDPoint = 0;
-            double longestDistance = 0;
+            double nearestDistance = 0;
             int nrInLaserPoints = 0;
-            int longEntryInList = 0;
+            int nearestEntryInList = 0;
             double length = 0;
             double heightSum = 0;
             if (laserPoints.Count > 0)
@@ -516,13 +514,13 @@ namespace LaserScanning
                     distanceFromGRIDPoint = Math.Sqrt(Math.Pow(laserPoint.X - x, 2) + Math.Pow(laserPoint.Y - y, 2));
                     if (nrInLaserPoints == 0)
                     {
-                        longestDistance = distanceFromGRIDPoint;
-                        longEntryInList = nrInLaserPoints;
+                        nearestDistance = distanceFromGRIDPoint;
+                        nearestEntryInList = nrInLaserPoints;
                     }
-                    else if (longestDistance > distanceFromGRIDPoint)
+                    else if (nearestDistance > distanceFromGRIDPoint)
                     {
-                        longestDistance = distanceFromGRIDPoint;
-                        longEntryInList = nrInLaserPoints;
+                        nearestDistance = distanceFromGRIDPoint;
+                        nearestEntryInList = nrInLaserPoints;
                     }
                     if (distanceFromGRIDPoint == 0)
                     {
@@ -539,10 +537,10 @@ namespace LaserScanning
                 
 
                 GRIDPoint.Z = heightSum / length;
-                GRIDPoint.Intensity = laserPoints[longEntryInList].Intensity;
-                GRIDPoint.NumberOfReturns = laserPoints[longEntryInList].NumberOfReturns;
-                GRIDPoint.ReturnNumber = laserPoints[longEntryInList].ReturnNumber;
-                GRIDPoint.ClassificationPointClass = laserPoints[longEntryInList].ClassificationPointClass;
+                GRIDPoint.Intensity = laserPoints[nearestEntryInList].Intensity;
+                GRIDPoint.NumberOfReturns = laserPoints[nearestEntryInList].NumberOfReturns;
+                GRIDPoint.ReturnNumber = laserPoints[nearestEntryInList].ReturnNumber;
+                GRIDPoint.ClassificationPointClass = laserPoints[nearestEntryInList].ClassificationPointClass;
                 pointFound = true;
             }
             else
@@ -571,7 +569,7 @@ namespace LaserScanning
                 {
                     if (i >= 0 && i <= lastCol && j >= 0 && j <= lastRow)
                     {
-                        if (m_GRID_LaserPoints[i, j].BaseGroundZ != -9999)
+                        if (m_GRID_LaserPoints[i, j].BaseGroundZ != LaserData.Z_NO_VALUE)
                         {
                             if (!m_GRID_LaserPoints[i, j].IsHeightComplementedPoint)
                             {
@@ -616,7 +614,7 @@ namespace LaserScanning
                     if (i >= 0 && i <= lastCol && j >= 0 && j <= lastRow)
                     {
 
-                        if (m_GRID_LaserPoints[i, j].Z != -9999)
+                        if (m_GRID_LaserPoints[i, j].Z != LaserData.Z_NO_VALUE)
                         {
                             if (!GRID_LaserPoints[i, j].IsHeightComplementedPoint)
                             {
@@ -654,13 +652,13 @@ namespace LaserScanning
         /// <param name="GRID_Size">Storleken på GRIDen</param>
         private void setNumberOfRowAndCol(int xMax, int xMin, int yMax, int yMin, int GRID_Size)
         {
-            double temp = (xMax - xMin) % GRID_Size;
-            if (temp != 0)
-                xMax = xMax + GRID_Size - ((int)temp);
+            double remainder = (xMax - xMin) % GRID_Size;
+            if (remainder != 0)
+                xMax = xMax + GRID_Size - ((int)remainder);
             m_NumberOfColumns = ((xMax - xMin) / GRID_Size) + 1;
-            temp = (yMax - yMin) % GRID_Size;
-            if (temp != 0)
-                yMax = yMax + GRID_Size - ((int)temp);
+            remainder = (yMax - yMin) % GRID_Size;
+            if (remainder != 0)
+                yMax = yMax + GRID_Size - ((int)remainder);
 
             m_NumberOfRows = ((yMax - yMin) / GRID_Size) + 1;
         }
@@ -726,7 +724,7 @@ namespace LaserScanning
                 int count = 0;
 
                 tempIntensity = m_GRID_LaserPoints[col, row].Intensity;
-                if (tempIntensity != 9999)
+                if (tempIntensity != LaserData.INTENSITY_NO_VALUE)
                 {
                     intensity = intensity + tempIntensity;
                     count++;
@@ -734,19 +732,19 @@ namespace LaserScanning
                 // A point on MaxX or MaxY is taken into the last cell, so col+1 and row+1 stay
                 // inside the grid.
                 tempIntensity = m_GRID_LaserPoints[col, row + 1].Intensity;
-                if (tempIntensity != 9999)
+                if (tempIntensity != LaserData.INTENSITY_NO_VALUE)
                 {
                     intensity = intensity + tempIntensity;
                     count++;
                 }
                 tempIntensity = m_GRID_LaserPoints[col + 1, row].Intensity;
-                if (tempIntensity != 9999)
+                if (tempIntensity != LaserData.INTENSITY_NO_VALUE)
                 {
                     intensity = intensity + tempIntensity;
                     count++;
                 }
                 tempIntensity = m_GRID_LaserPoints[col + 1, row + 1].Intensity;
-                if (tempIntensity != 9999)
+                if (tempIntensity != LaserData.INTENSITY_NO_VALUE)
                 {
                     intensity = intensity + tempIntensity;
                     count++;
@@ -781,9 +779,9 @@ namespace LaserScanning
                 row = Math.Min((int)Math.Floor((yValue - m_LaserGRIDSettings.MinY) / m_LaserGRIDSettings.GRID_Size), m_NumberOfRows - 2);
 
                 double one, two;
-                one = calcNormal(calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col, row + 1],
+                one = calcNormalAngle(calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col, row + 1],
                     m_GRID_LaserPoints[col + 1, row + 1]));
-                two = calcNormal(calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col + 1, row + 1],
+                two = calcNormalAngle(calcNormalVector(m_GRID_LaserPoints[col, row], m_GRID_LaserPoints[col + 1, row + 1],
                     m_GRID_LaserPoints[col + 1, row]));
 
                 slope = ((Math.PI / 2) - ((one + two) / 2));
@@ -792,7 +790,7 @@ namespace LaserScanning
         }
         private void GetMaxMinObjectHeight()
         {
-            double temp = 0;
+            double objectHeight = 0;
             // The starting max and min come from the first cell with both heights; they stay 0
             // when there is no such cell.
             bool found = false;
@@ -805,13 +803,13 @@ namespace LaserScanning
                     if (m_GRID_LaserPoints[i, j].BaseGroundZ < 0 || m_GRID_LaserPoints[i, j].Z < 0)
                     {
                     }
-                    if (m_GRID_LaserPoints[i, j].BaseGroundZ != -9999 && m_GRID_LaserPoints[i, j].Z != -9999)
+                    if (m_GRID_LaserPoints[i, j].BaseGroundZ != LaserData.Z_NO_VALUE && m_GRID_LaserPoints[i, j].Z != LaserData.Z_NO_VALUE)
                     {
-                        temp = (m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
-                        if (temp > xMax || !found)
-                            xMax = temp;
-                        if (temp < xMin || !found)
-                            xMin = temp;
+                        objectHeight = (m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
+                        if (objectHeight > xMax || !found)
+                            xMax = objectHeight;
+                        if (objectHeight < xMin || !found)
+                            xMin = objectHeight;
                         found = true;
                     }
                 }
@@ -833,11 +831,11 @@ namespace LaserScanning
             {
                 for (int j = 0; j < m_NumberOfRows; j++)
                 {
-                    if (m_GRID_LaserPoints[i, j].Z != -9999)
+                    if (m_GRID_LaserPoints[i, j].Z != LaserData.Z_NO_VALUE)
                     {
                         if (m_GRIDHeightMax < m_GRID_LaserPoints[i, j].Z)
                             m_GRIDHeightMax = m_GRID_LaserPoints[i, j].Z;
-                        if (m_GRIDHeightMin > m_GRID_LaserPoints[i, j].Z || m_GRIDHeightMin == -9999)
+                        if (m_GRIDHeightMin > m_GRID_LaserPoints[i, j].Z || m_GRIDHeightMin == LaserData.Z_NO_VALUE)
                             m_GRIDHeightMin = m_GRID_LaserPoints[i, j].Z;
                     }
                 }
@@ -845,7 +843,7 @@ namespace LaserScanning
 
             // Only happens when every cell is no data, because a -9999 start from cell [0,0] is
             // replaced by the first height found.
-            if (m_GRIDHeightMin == -9999)
+            if (m_GRIDHeightMin == LaserData.Z_NO_VALUE)
                 m_GRIDHeightMin = 0;
 
         }
@@ -858,7 +856,7 @@ namespace LaserScanning
                 {
                     // Cells without a height or a ground height are skipped, as in
                     // GetMaxMinObjectHeight. A negative height is counted in bucket 0.
-                    if (m_GRID_LaserPoints[i, j].BaseGroundZ == -9999 || m_GRID_LaserPoints[i, j].Z == -9999)
+                    if (m_GRID_LaserPoints[i, j].BaseGroundZ == LaserData.Z_NO_VALUE || m_GRID_LaserPoints[i, j].Z == LaserData.Z_NO_VALUE)
                         continue;
                     int entry = (int)Math.Round(m_GRID_LaserPoints[i, j].Z - m_GRID_LaserPoints[i, j].BaseGroundZ);
                     if (entry >= m_ObjectHeightNormalFordelning.GetLowerBound(0) && entry <= m_ObjectHeightNormalFordelning.GetUpperBound(0))
@@ -995,19 +993,19 @@ namespace LaserScanning
         /// Gives the normal's elevation angle above the horizontal plane: pi/2 for a level
         /// triangle, falling towards 0 as the triangle gets steeper.
         /// </summary>
-        private double calcNormal(double[] normalVector)
+        private double calcNormalAngle(double[] normalVector)
         {
-            double temp = 0;
+            double angle = 0;
             if ((normalVector[0] == 0) && (normalVector[1] == 0))
             {
-                temp = Math.PI / 2.0;
+                angle = Math.PI / 2.0;
             }
             else
             {
-                temp = Math.Atan(normalVector[2] / Math.Sqrt((normalVector[0] * normalVector[0] + normalVector[1] * normalVector[1])));
+                angle = Math.Atan(normalVector[2] / Math.Sqrt((normalVector[0] * normalVector[0] + normalVector[1] * normalVector[1])));
             }
            
-            return (temp);
+            return (angle);
         }
 
         /// <summary>

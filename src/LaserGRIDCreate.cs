@@ -32,7 +32,7 @@ namespace LaserScanning
             {
                 for (int row = 0; row < m_NumberOfRows; row++)
                 {
-                    if (m_GRID_LaserPoints[col, row].BaseGroundZ == -9999)
+                    if (m_GRID_LaserPoints[col, row].BaseGroundZ == LaserData.Z_NO_VALUE)
                         complementGRIDPoint(col, row, true);
                 }
                 if (!reportProgressOrStop(ledText, col))
@@ -68,7 +68,7 @@ namespace LaserScanning
             {
                 for (int row = 0; row < m_NumberOfRows; row++)
                 {
-                    if (m_GRID_LaserPoints[col, row].Z == -9999)
+                    if (m_GRID_LaserPoints[col, row].Z == LaserData.Z_NO_VALUE)
                         complementGRIDPoint(col, row, false);
                 }
                 if (!reportProgressOrStop(ledText, col))

@@ -20,8 +20,7 @@ namespace LaserScanning
         /// </summary>
         private bool[] m_PointClasses = new bool[14];
         /// <summary>
-        /// Indexed by return number. Only index 1 is on by default, and index 0 is part of the
-        /// array too.
+        /// [0] first returns, [1] last returns, [2] every return. Only index 1 is on by default.
         /// </summary>
         private bool[] m_ReturnNumbers = new bool[3];
         private int m_ComplementMaxGRIDCellDistance;

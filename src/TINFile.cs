@@ -427,7 +427,7 @@ namespace LaserScanning
         {
             string text;
             Collection<TINTriangle> tinTriangles = new Collection<TINTriangle>();
-            int var = 0;
+            int counter = 0;
 
             foreach ( Triangle triangle in triangles )
             {
@@ -437,12 +437,12 @@ namespace LaserScanning
                 tinTriangle.Vertex3 = triangle.IndexV3;
                 tinTriangles.Add(tinTriangle);
 
-                if ((++var) % 10000 == 0)
+                if ((++counter) % 10000 == 0)
                 {
                     text = GeneralClient.GetLedText( GeneralClient.Application,
                                                      "TINfile",
                                                      "Create_Trangle",
-                                                     GeneralClient.UserLanguage ) + var.ToString();
+                                                     GeneralClient.UserLanguage ) + counter.ToString();
 
                     m_form.Invoke(m_form.m_DelegateAddString, new object[] { text });
                     Thread.Sleep(1);
@@ -464,7 +464,7 @@ namespace LaserScanning
         {
             string text;
             Collection<TINVertice> tinVertices = new Collection<TINVertice>();            
-            int var = 0;
+            int counter = 0;
 
             foreach (LaserPoint laserPoint in laserPoints )
             {
@@ -475,12 +475,12 @@ namespace LaserScanning
                                                     (float)laserPoint.Z );
                 tinVertices.Add(vertex);
 
-                if ( ( ++var ) % 10000 == 0)
+                if ( ( ++counter ) % 10000 == 0)
                 {
                     text = GeneralClient.GetLedText( GeneralClient.Application,
                                                      "TINfile",
                                                      "Create_Vertex",
-                                                     GeneralClient.UserLanguage ) + var.ToString();
+                                                     GeneralClient.UserLanguage ) + counter.ToString();
 
                     m_form.Invoke(m_form.m_DelegateAddString, new object[] { text });
                     Thread.Sleep(1);
