@@ -261,7 +261,7 @@ namespace LaserScanning
 
                         // The grey value is a*i*i + b*i + c, with a, b and c from the settings.
                         // For example, a=0, b=0.5, c=0 maps intensity 300 to grey 150.
-                        CommonFunctions.QuadricEquation(p1, p2, p3, (double)currentPixel.intensity, ref quadricResult);
+                        CommonFunctions.QuadricEquation(p1, p2, p3, currentPixel.intensity, ref quadricResult);
                         currentPixel.greyvalue = (int)(quadricResult);
                         // Results outside the byte range are shown as black instead of being
                         // clamped. A too-bright value becomes 0, not 255.
@@ -741,8 +741,8 @@ namespace LaserScanning
             // culture variable above is not passed to Format, so the Replace is what does the
             // work.
             string pixelSize = string.Format("{0:0.0000}", Math.Round(this.m_PixelSize, 4)).Replace(",", ".");    //to get decimalpoint '.'
-            string Rotation = string.Format("{0:0.0000}", Math.Round(this.m_GeoRef.XRotation, 4)).Replace(",", ".");
-            string Rotation2 = string.Format("{0:0.0000}", Math.Round(this.m_GeoRef.YRotation, 4)).Replace(",", ".");
+            string xRotation = string.Format("{0:0.0000}", Math.Round(this.m_GeoRef.XRotation, 4)).Replace(",", ".");
+            string yRotation = string.Format("{0:0.0000}", Math.Round(this.m_GeoRef.YRotation, 4)).Replace(",", ".");
             // World file lines 5 and 6 give the centre of the upper-left pixel, not its corner, so
             // half a pixel is added to XMIN and taken from YMAX. Example: XMIN 1000.0 and pixel
             // size 0.5 give 1000.2500.
@@ -756,8 +756,8 @@ namespace LaserScanning
                 // size, then the x and y of the first pixel centre. Reordering the lines breaks
                 // every reader.
                 tw.WriteLine(pixelSize);
-                tw.WriteLine(Rotation);
-                tw.WriteLine(Rotation2);
+                tw.WriteLine(xRotation);
+                tw.WriteLine(yRotation);
                 // Line 4 is the y pixel size, negative because rows run downward from YMAX while
                 // northing grows upward.
                 tw.WriteLine("-" + pixelSize);

@@ -414,7 +414,7 @@ namespace LaserScanning
             this.panIntenseEq.Name = "panIntenseEq";
             this.panIntenseEq.Size = new System.Drawing.Size(256, 256);
             this.panIntenseEq.TabIndex = 6;
-            this.panIntenseEq.Paint += new System.Windows.Forms.PaintEventHandler(this.panSlopeEq_Paint);
+            this.panIntenseEq.Paint += new System.Windows.Forms.PaintEventHandler(this.panIntenseEq_Paint);
             // 
             // btnOK
             // 
@@ -462,13 +462,13 @@ namespace LaserScanning
 		/// Draws the mapping on a 256x256 panel, with one pixel per intensity unit on x and one per
 		/// grey level on y, measured up from the bottom edge.
 		/// </summary>
-		private void panSlopeEq_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void panIntenseEq_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
 			g.FillRectangle(System.Drawing.Brushes.White, panIntenseEq.ClientRectangle); 
 			Point pointLeftBottom = new Point(0, panIntenseEq.ClientRectangle.Height - 1);
 			Point pointRightBottom = new Point(panIntenseEq.ClientRectangle.Width - 1, panIntenseEq.ClientRectangle.Height - 1);
-			Point pointRightTop = new Point(0, 1);
+			Point pointLeftTop = new Point(0, 1);
 
             Pen blackPen;
 			blackPen = new Pen(Color.Black, 1);
@@ -476,7 +476,7 @@ namespace LaserScanning
 			blackPen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
 			//axel
 			g.DrawLine(blackPen, pointLeftBottom, pointRightBottom);
-			g.DrawLine(blackPen, pointLeftBottom, pointRightTop);
+			g.DrawLine(blackPen, pointLeftBottom, pointLeftTop);
 			
 			// The dashed min/max markers use the raw intensity as the x pixel, so values above the
 			// panel width fall outside the visible area.
@@ -574,8 +574,7 @@ namespace LaserScanning
 				txbA.Text = "0";
 				// The "0.#####" format keeps at most five decimals. 1/255 is shown as 0.00392, and
 				// that rounded text is what btnOK_Click later parses.
-				string strB = String.Format("{0:0.#####}",1d);
-				txbB.Text = strB;
+				txbB.Text = String.Format("{0:0.#####}",1d);
 				txbC.Text = "0";
 				SetTextBoxToEnable(false);
 
@@ -584,17 +583,13 @@ namespace LaserScanning
 			{
 				if(cmbDefaultGraphs.SelectedIndex == 2) //Kvadratisk negativ
 				{
-					string strA1= String.Format("{0:0.#####}",(-Math.Pow(255,-1)));
-					txbA.Text = strA1;
-					string strB1= String.Format("{0:0.#####}",2d);
-					txbB.Text = strB1;
+					txbA.Text = String.Format("{0:0.#####}",(-Math.Pow(255,-1)));
+					txbB.Text = String.Format("{0:0.#####}",2d);
 				}
 				else //Kvadratisk positiv
 				{
-					string strA= String.Format("{0:0.#####}",(Math.Pow(255,-1)));
-					txbA.Text = strA;
-					string strB= "0";
-					txbB.Text = strB;
+					txbA.Text = String.Format("{0:0.#####}",(Math.Pow(255,-1)));
+					txbB.Text = "0";
 				}
 				txbC.Text = "0";
 				SetTextBoxToEnable(false);

@@ -852,24 +852,24 @@ namespace LaserScanning
         private int getTheMaxNumberInArray(int[] intArray)
         {
             // Starts from 0, so an array with only negative values yields 0.
-            int temp = 0;
+            int maxValue = 0;
             foreach (int i in intArray)
             {
-                if (i > temp)
-                    temp = i;
+                if (i > maxValue)
+                    maxValue = i;
             }
-            return temp;
+            return maxValue;
         }
         private int getTheMinNumberInArray(int[] intArray)
         {
             // Seeded from element 0. An empty array throws IndexOutOfRangeException here.
-            int temp = intArray[0];
+            int minValue = intArray[0];
             foreach (int i in intArray)
             {
-                if (i < temp)
-                    temp = i;
+                if (i < minValue)
+                    minValue = i;
             }
-            return temp;
+            return minValue;
         }
 		private void LoadFormData()
 		{
@@ -898,7 +898,7 @@ namespace LaserScanning
         {
             // A non-numeric coefficient only colours the box. The curve is skipped in
             // pnlLinear_Paint until all three parse.
-            if (!CommonFunctions.isNumeric((object)txbA.Text))
+            if (!CommonFunctions.isNumeric(txbA.Text))
                 txbA.BackColor = Color.LightPink;
             else
                 txbA.BackColor = SystemColors.Window;
@@ -907,7 +907,7 @@ namespace LaserScanning
 
         private void txbB_TextChanged(object sender, EventArgs e)
         {
-            if (!CommonFunctions.isNumeric((object)txbB.Text))
+            if (!CommonFunctions.isNumeric(txbB.Text))
                 txbB.BackColor = Color.LightPink;
             else
                 txbB.BackColor = SystemColors.Window;
@@ -916,7 +916,7 @@ namespace LaserScanning
 
         private void txbC_TextChanged(object sender, EventArgs e)
         {
-            if (!CommonFunctions.isNumeric((object)txbC.Text))
+            if (!CommonFunctions.isNumeric(txbC.Text))
                 txbC.BackColor = Color.LightPink;
             else
                 txbC.BackColor = SystemColors.Window;
@@ -951,10 +951,9 @@ namespace LaserScanning
             {
                 // y = 255 - 255*x²/r². For r = 10, A = -2.55, giving y(0) = 255 and y(10) = 0,
                 // with the curve falling faster near the top.
-                string stringA = String.Format("{0:0.#####}", (double)(-(255 / Math.Pow(m_maxObjectHeightValue - m_minObjectHeightValue, 2))));
+                string stringA = String.Format("{0:0.#####}", -(255 / Math.Pow(m_maxObjectHeightValue - m_minObjectHeightValue, 2)));
                 txbA.Text = stringA;
-                string stringB  = "0";
-                txbB.Text = stringB;
+                txbB.Text = "0";
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -962,9 +961,9 @@ namespace LaserScanning
             {
                 // Together with B this gives 255*(1 - x/r)². For r = 10, A = 2.55 and B = -51, so
                 // y(5) = 63.75 and y(10) = 0.
-                string stringA = String.Format("{0:0.#####}", (double)(255 / Math.Pow(m_maxObjectHeightValue - m_minObjectHeightValue, 2)));
+                string stringA = String.Format("{0:0.#####}", 255 / Math.Pow(m_maxObjectHeightValue - m_minObjectHeightValue, 2));
                 txbA.Text = stringA;
-                string stringB = String.Format("{0:0.#####}", (double)(-(510 / (m_maxObjectHeightValue - m_minObjectHeightValue))));
+                string stringB = String.Format("{0:0.#####}", -(510 / (m_maxObjectHeightValue - m_minObjectHeightValue)));
                 txbB.Text = stringB;
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
@@ -1028,7 +1027,7 @@ namespace LaserScanning
         /// </summary>
         private void txbNoDataValue_TextChanged(object sender, EventArgs e)
         {
-            if (!CommonFunctions.isNumeric((object)txbNoDataValue.Text))
+            if (!CommonFunctions.isNumeric(txbNoDataValue.Text))
             {
                 txbNoDataValue.BackColor = Color.LightPink;
             }
@@ -1172,8 +1171,8 @@ namespace LaserScanning
                 Pen axisPen = new Pen(Color.Black, 1);
                 Point ForeGroundPoint = new Point();
                 Point NormalFordelningPoint = new Point();
-                Point ColorIntervalPoint = new Point();
-                Point GroundTolerancePoint = new Point();
+                Point upperLeftPoint = new Point();
+                Point upperRightPoint = new Point();
 
 
                 if (m_ColorInterval != null)
@@ -1207,12 +1206,12 @@ namespace LaserScanning
                 ForeGroundPoint.Y = pnlColorInterval.ClientRectangle.Height - 1;
                 NormalFordelningPoint.X = pnlColorInterval.ClientRectangle.Width - 1;
                 NormalFordelningPoint.Y = pnlColorInterval.ClientRectangle.Height - 1;
-                ColorIntervalPoint.X = 0;
-                ColorIntervalPoint.Y = 1;
+                upperLeftPoint.X = 0;
+                upperLeftPoint.Y = 1;
                 axisPen.StartCap = System.Drawing.Drawing2D.LineCap.Flat; //ser till att pilen hamnar I änden av linjen
                 axisPen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
                 gfx.DrawLine(axisPen, ForeGroundPoint, NormalFordelningPoint);
-                gfx.DrawLine(axisPen, ForeGroundPoint, ColorIntervalPoint);
+                gfx.DrawLine(axisPen, ForeGroundPoint, upperLeftPoint);
                 //Start linjen till min och max
                 ForeGroundPoint.X = 0;
                 // Height times m_PanYScale gives the pixel offset from the bottom. For example, 3
@@ -1220,15 +1219,15 @@ namespace LaserScanning
                 ForeGroundPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_minObjectHeightValue*m_PanYScale);
                 NormalFordelningPoint.X = pnlColorInterval.ClientRectangle.Width - 1;
                 NormalFordelningPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_minObjectHeightValue*m_PanYScale);
-                ColorIntervalPoint.X = 0;
-                ColorIntervalPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
-                GroundTolerancePoint.X = pnlColorInterval.ClientRectangle.Width - 1;
-                GroundTolerancePoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
+                upperLeftPoint.X = 0;
+                upperLeftPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
+                upperRightPoint.X = pnlColorInterval.ClientRectangle.Width - 1;
+                upperRightPoint.Y = pnlColorInterval.ClientRectangle.Height - (int)(m_maxObjectHeightValue*m_PanYScale);
                 axisPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 axisPen.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
                 axisPen.EndCap = System.Drawing.Drawing2D.LineCap.Flat;
                 gfx.DrawLine(axisPen, ForeGroundPoint, NormalFordelningPoint);
-                gfx.DrawLine(axisPen, ColorIntervalPoint, GroundTolerancePoint);
+                gfx.DrawLine(axisPen, upperLeftPoint, upperRightPoint);
                 if (m_ObjectHeightNormalFordelning != null)
                 {
                     int panelXValue = 0, panelYValue = 0;
@@ -1338,7 +1337,6 @@ namespace LaserScanning
         }
         private bool GetPanelValueFromColorIntervalIndex(int colorIntervalIndex, ref int panelYValue)
         {
-            int arraySize = m_ColorInterval.Length;
             // Index 0 maps to the bottom and the upper bound maps to y = 0. With upper bound 13
             // and height 256, index 13 gives 0 and index 0 gives 256.
             double specialScale = (double)pnlColorInterval.Height / (double)m_ColorInterval.GetUpperBound(0);

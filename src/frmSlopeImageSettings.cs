@@ -124,7 +124,7 @@ namespace LaserScanning
                 Point sPoint = new Point();
 
                 // The result of QuadricEquation arrives through this ref argument.
-                double exTerm = 0;
+                double greyValue = 0;
 
                 for (int i = panBegin.X; i < panEnd.X; i++)
                 {
@@ -133,14 +133,14 @@ namespace LaserScanning
                         double.Parse(txbB.Text.Replace(",", "."), CultureInfo.InvariantCulture),
                         double.Parse(txbC.Text.Replace(",", "."), CultureInfo.InvariantCulture),
                         Convert.ToDouble(i, CultureInfo.InvariantCulture),
-                        ref exTerm);
+                        ref greyValue);
 
-                    if (exTerm <= 255 && exTerm >= 0)
+                    if (greyValue <= 255 && greyValue >= 0)
                     {
                         sPoint.X = i;
                         // The rows are flipped so grey 0 sits on the bottom row. For example, 255
                         // maps to row 0 and 0 maps to row 255.
-                        sPoint.Y = panSlopeEq.ClientRectangle.Height - 1 - (int)exTerm;
+                        sPoint.Y = panSlopeEq.ClientRectangle.Height - 1 - (int)greyValue;
 
                         g.DrawLine(p, fPoint, sPoint);
                         // Each segment starts where the previous one ended, so the curve is drawn
@@ -224,8 +224,7 @@ namespace LaserScanning
                 string resultString = string.Format("{0:0.#####}", (-(255 / Math.Pow(90, 2))));
                 txbA.Text = resultString;
 
-                resultString = "0";
-                txbB.Text = resultString;
+                txbB.Text = "0";
 
                 txbC.Text = "255";
 
