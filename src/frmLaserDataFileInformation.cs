@@ -194,24 +194,24 @@ namespace LaserScanning
             // unclassified, 2 ground, 3 to 5 low, medium and high vegetation, 6 building, 9 water.
             // Every code left out here must be added to the rest sum below, or its points are not
             // shown.
-            this.lblUnClassifiedValue.Text = m_LaserData.GetNumberOfClassification(1).ToString();
-            this.lblGroundValue.Text = m_LaserData.GetNumberOfClassification(2).ToString();
-            this.lblBuildingValue.Text = m_LaserData.GetNumberOfClassification(6).ToString();
-            this.lblLowVegValue.Text = m_LaserData.GetNumberOfClassification(3).ToString();
-            this.lblMedVegValue.Text = m_LaserData.GetNumberOfClassification(4).ToString();
-            this.lblHeighVegValue.Text = m_LaserData.GetNumberOfClassification(5).ToString();
-            this.lblWaterValue.Text = m_LaserData.GetNumberOfClassification(9).ToString();
+            this.lblUnClassifiedValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Unclassified).ToString();
+            this.lblGroundValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Ground).ToString();
+            this.lblBuildingValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Building).ToString();
+            this.lblLowVegValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.LowVegetation).ToString();
+            this.lblMedVegValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.MediumVegetation).ToString();
+            this.lblHeighVegValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.HighVegetation).ToString();
+            this.lblWaterValue.Text = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Water).ToString();
             // The rest count sums classification codes 0, 7, 8 and 10 to 13. Codes above 13 are
             // not shown in any row, so the per-class rows can add up to less than the total point
             // count. Example: with 1000 points, 900 in the named classes, 60 in codes 7 and 8 and
             // 40 in code 17, this row shows 60 and the 40 points appear nowhere.
-            Int32 RestValue = m_LaserData.GetNumberOfClassification(7) +
-                            m_LaserData.GetNumberOfClassification(8) +
-                            m_LaserData.GetNumberOfClassification(0) +
-                            m_LaserData.GetNumberOfClassification(12) +
-                            m_LaserData.GetNumberOfClassification(10) +
-                            m_LaserData.GetNumberOfClassification(11) +
-                            m_LaserData.GetNumberOfClassification(13);
+            Int32 RestValue = m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.LowPoint) +
+                            m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.ModelKeyPoint) +
+                            m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.NeverClassified) +
+                            m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.OverlapPoints) +
+                            m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Reserved1) +
+                            m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Reserved2) +
+                            m_LaserData.GetNumberOfClassification((int)LaserPoint.PointClass.Reserved3);
             this.lblRestValue.Text = RestValue.ToString();
 
             // Only return numbers 1 to 5 have labels. Points with any other return number are

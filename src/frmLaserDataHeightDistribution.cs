@@ -288,7 +288,7 @@ namespace LaserScanning
                 x2 = (int)( x * m_panelXScale ) + 1;
                 // Screen Y grows downward, so the bar height is subtracted from the panel height;
                 // the tallest band reaches the top.
-                y2 = pnlHeightDistribution.Height - (int)(m_panelYScale * (double)m_HeightDistributionInterval[x]);
+                y2 = pnlHeightDistribution.Height - (int)(m_panelYScale * m_HeightDistributionInterval[x]);
                 g.DrawLine( pen, x1, y1, x2, y2 );
             }
 

@@ -121,7 +121,6 @@ namespace LaserScanning
 
             // Draw the data values
             blackPen.Color = Color.DarkGreen;
-            int numberOfPoints = m_laserPoints.Count;
             int xStartPoint;
             int yStartPoint;
             int xEndPoint;
