@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LaserScanning.Tests
 {
-    /// <summary>J2 (open laser data in every format) and J3 (file information window).</summary>
+    /// <summary>Opening laser data in every format, and the file information window.</summary>
     public class OpenLaserDataTests
     {
         // x, y, z, intensity, return number, number of returns, class
